@@ -1,0 +1,219 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+
+using E.Model;
+using E.DAL;
+using E.Model.common;
+using E.BLL.cmn_fun;
+
+namespace E.BLL
+{
+    /// <summary>
+    /// bll_sales_order_import
+    /// </summary>
+    public class bll_sales_order_import
+    {
+        /// <summary>
+        /// All members delegate to this data-layer object, which is fixed at construction.
+        /// </summary>
+        private readonly dal_sales_order_import ObjDal;
+
+        public bll_sales_order_import()
+        {
+            ObjDal = new dal_sales_order_import();
+        }
+
+        /// <summary>
+        /// Passes the given connection string through to the data layer.
+        /// </summary>
+        public bll_sales_order_import(string conn)
+        {
+            ObjDal = new dal_sales_order_import(conn);
+        }
+
+        #region  BasicMethod
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        public bool Exists(string str_fieldName, object obj_value, int int_id)
+        {
+            // On failure the message goes to the database error log, and the original exception is
+            // rethrown so callers still see it.
+            try
+            {
+                return ObjDal.Exists(str_fieldName, obj_value, int_id);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+        /// <summary>
+        /// 得到一个记录总数
+        /// </summary>
+        public int GetCount(IList<m_condition> ilst_condition)
+        {
+            try
+            {
+                // An empty condition list is passed through, and the data layer decides what it
+                // means.
+                return ObjDal.GetCount(ilst_condition);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public m_sales_order_import GetModel(int int_id)
+        {
+            try
+            {
+                return ObjDal.GetModel(int_id);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public IList<m_sales_order_import> GetList(IList<m_condition> ilst_condition, string str_extraCondition)
+        {
+            try
+            {
+                return ObjDal.GetList(ilst_condition, str_extraCondition);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+        /// <summary>
+        /// 获得数据列表DataTabel
+        /// </summary>
+        public DataTable GetDataTable(IList<m_condition> ilst_condition, string str_extraCondition)
+        {
+            try
+            {
+                // Same query as GetList, returned as an untyped table.
+                return ObjDal.GetDataTable(ilst_condition, str_extraCondition);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public m_pageInfo GetListForPage(IList<m_condition> ilst_condition, int int_pageIndex, int int_pageSize, string str_orderByField, bool bool_IsDesc)
+        {
+            try
+            {
+                // Page numbering and ordering rules are left to the data layer.
+                return ObjDal.GetListForPage(ilst_condition, int_pageIndex, int_pageSize, str_orderByField, bool_IsDesc);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+
+        }
+
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(m_sales_order_import obj_model)
+        {
+            // The finally block logs the model whether or not the insert succeeded.
+            try
+            {
+                return ObjDal.Add(obj_model);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+            finally
+            {
+                // If writing the XML log throws, that exception replaces any error from the
+                // insert.
+                CommonBLLFun.AddOperationLog(obj_model);
+            }
+
+        }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public void Update(m_sales_order_import obj_model)
+        {
+            try
+            {
+                // The model is logged even when the update fails.
+                ObjDal.Update(obj_model);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+            finally
+            {
+                CommonBLLFun.AddOperationLog(obj_model);
+            }
+
+        }
+
+
+        /// <summary>
+        /// 批量删除(根据订单号)，About Import
+        /// </summary>
+        public m_sqlTransReturn DeleteTranForOrderNo(IList<string> ilstOrderNo, int int_importId)
+        {
+            try
+            {
+                // Deletes by order number within one import batch. The result object reports the
+                // transaction outcome, and errors thrown from it are still logged and rethrown.
+                return ObjDal.DeleteTranForOrderNo(ilstOrderNo,int_importId);
+            }
+            catch (Exception ex)
+            {
+                CommonBLLFun.AddOperationErrLog(ex.Message);
+                throw;
+            }
+            finally
+            {
+                // Only the order numbers are logged, not the import id. IList<string> does not
+                // bind to the IList<object> overload, so the list is serialised as a single value.
+                CommonBLLFun.AddOperationLog(ilstOrderNo);
+            }
+        }
+
+
+        #endregion  BasicMethod
+    }
+}

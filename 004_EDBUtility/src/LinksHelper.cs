@@ -1,0 +1,32 @@
+using E.Common;
+namespace E.DBUtility
+{
+    public class LinksHelper
+    {
+        public static string ConnectionString
+        {
+            get
+            {
+                // An empty DBLink means nothing is loaded yet, so the setting is read and
+                // decrypted once.
+                if (CommonValue.Global.DBLink == "")
+                {
+                    CommonValue.Global.DBLink = DESEncrypt.Decrypt(XMLFun.GetXmlValue("ConnectionString", "value"));
+                    
+                }
+                return CommonValue.Global.DBLink;
+            }
+        }
+        public static string GetConnectionString(string str_configName)
+        {
+            if (CommonValue.Global.DBLinkName == "" || CommonValue.Global.DBLinkName != str_configName)
+            {
+                CommonValue.Global.DBLinkName = str_configName;
+                // This overwrites the same DBLink that ConnectionString returns, so the property
+                // yields whichever link was loaded last.
+                CommonValue.Global.DBLink = DESEncrypt.Decrypt(XMLFun.GetXmlValue(str_configName, "value"));
+            }
+            return CommonValue.Global.DBLink;
+        }
+    }
+}
