@@ -184,7 +184,7 @@ namespace E.BLL
         /// 事物增加数据记录
         /// </summary>
         /// <param name="obj_model">数据对象实例</param>
-        public Model.common.m_dbresult AddTran(Model.m_container_other obj_model, int int_BoxQty, string str_YMD)
+        public E.Common.m_dbResult AddTran(Model.m_container_other obj_model, int int_BoxQty, string str_YMD)
         {
             try
             {

@@ -3,7 +3,6 @@ using E.DAL;
 using E.Model;
 using System.Data;
 using System.Collections.Generic;
-using E.Common.db;
 using E.Common;
 using E.Model.common;
 using E.BLL.cmn_fun;

@@ -156,7 +156,7 @@ namespace E.BLL
         /// <summary>
         /// 判断订单状态是否符合要求
         /// </summary>
-        public m_dbresult CheckOrderStatus(string str_orderNo, string str_innerStatus)
+        public E.Common.m_dbResult CheckOrderStatus(string str_orderNo, string str_innerStatus)
         {
             try
             {

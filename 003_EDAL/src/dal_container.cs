@@ -7,7 +7,7 @@ using E.Model;
 using E.Model.common;
 using E.DAL.cmn_fun;
 using E.DBUtility;
-using E.Common.CommonValue;
+using static E.Common.CommonValue;
 using E.Common;
 
 namespace E.DAL

@@ -481,7 +481,7 @@ namespace E.DAL
         /// characters is "0041" gives "0041", "0042", "0043" for three boxes. A box count of zero
         /// or less queues nothing and still returns success.
         /// </summary>
-        public m_dbresult AddTran(m_container_other obj_model,int  int_BoxQty,string str_YMD)
+        public m_dbResult AddTran(m_container_other obj_model,int  int_BoxQty,string str_YMD)
         {
             // The box series is keyed on the current date, and the lot series is keyed on the
             // first two characters of the incoming lotNo plus str_YMD. obj_model.lotNo must
@@ -536,7 +536,7 @@ namespace E.DAL
             // The transaction result is not checked here. The method reports success whenever no
             // exception escapes.
             SqlHelper.ExecuteSqlTran(StrDBConnStr, ilst_keyValue, null);
-            return new m_dbresult(true, obj_model.createDate);
+            return new m_dbResult(true, obj_model.createDate);
         }
         /// <summary>
         /// 更新一条数据

@@ -558,7 +558,7 @@ namespace E.DAL
         /// <param name="str_orderNo">订单号 必须</param>
         /// <param name="str_innerStatus">值为空或切换的状态</param>
         /// <returns>success为true或false  content返回错误信息或innerStatus的值</returns>
-        public m_dbresult CheckOrderStatus(string str_orderNo,string str_innerStatus)
+        public m_dbResult CheckOrderStatus(string str_orderNo,string str_innerStatus)
         {
             m_sales_order objModel = GetModel(str_orderNo);
             if (objModel == null)
@@ -567,11 +567,11 @@ namespace E.DAL
             }
             if (objModel.innerStatus == str_innerStatus)
             {
-                return new m_dbresult(true, "");
+                return new m_dbResult(true, "");
             }
             else
             {
-                return new m_dbresult(false, objModel.innerStatus);
+                return new m_dbResult(false, objModel.innerStatus);
             }
         }
         #endregion

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Text;
 
 using E.Common;
-using E.Common.CommonValue;
+using static E.Common.CommonValue;
 using E.DAL.cmn_fun;
 using E.DBUtility;
 using E.Model;

@@ -720,7 +720,7 @@ namespace E.DBUtility
         /// </summary>
         /// <param name="ilist_sqlAndParamsList">Sql及参数列表</param>
         /// <returns>主语句及扩展语句插入的ID列表</returns>
-        public static m_sqlTransReturn ExecuteSqlTran(string str_conn, IList<m_keyValue> ilist_sqlAndParamsList, IList<m_keyValue> ilst_extendSqlList)
+        public static m_sqlTransReturn ExecuteSqlTran(string str_conn, IList<m_keyValue> ilist_sqlAndParamsList, IList<m_keyValue> ilst_extendSqlList = null)
         {
             using (IDbConnection iConn = GetCon(str_conn))
             {
