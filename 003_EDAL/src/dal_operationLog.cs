@@ -51,7 +51,7 @@ namespace E.DAL
            DateTime endDate = DateTime.Now;
            int index = 0;
            string record = "";
-           string path = GetOperationLogPath() + "sys_opera_report-";
+           string path = CommonValue.Global.ApplicationPath + "\\" + GetOperationLogPath() + "sys_opera_report-";
            DataSet ds =new DataSet();
            int i = 0;
            while (i < condition.Count)
@@ -270,7 +270,7 @@ namespace E.DAL
        {
            int j = 0;
            int i = 0;
-           string path = GetOperationLogPath()  + "sys_opera_report-";
+           string path = CommonValue.Global.ApplicationPath + "\\" + GetOperationLogPath()  + "sys_opera_report-";
 
            DateTime value = DateTime.Now;
            value = value.AddMonths(-3);

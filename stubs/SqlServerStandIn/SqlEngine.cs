@@ -1,0 +1,364 @@
+// Part of the SQL Server stand-in: runs T-SQL on a SQLite file. Only what SQLite reads otherwise is
+// rewritten: top N, isnull, len, @@identity, the isnull(..,'')+ concatenation, identity columns,
+// and text columns compared without case; stored procedures from the schema script are kept and run.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    public enum SqlType { Int, BigInt, Bit, Float, DateTime, Decimal, Binary, Text }
+
+    public class SqlColumn
+    {
+        public string Name;
+        public SqlType Type;
+        public int Scale;
+    }
+
+    public class SqlResult
+    {
+        public List<SqlColumn> Columns;
+        public List<object[]> Rows = new List<object[]>();
+        public int RecordsAffected;
+    }
+
+    /// <summary>The databases of the stand-in: one SQLite file each in the data folder.</summary>
+    public class Server
+    {
+        readonly string dataFolder, schemaScript;
+
+        public Server(string dataFolder, string schemaScript)
+        {
+            this.dataFolder = dataFolder;
+            this.schemaScript = schemaScript;
+            Directory.CreateDirectory(dataFolder);
+        }
+
+        public SqlEngine Open(string database)
+        {
+            string file = Path.Combine(dataFolder, database + ".db");
+            lock (this)
+            {
+                if (!File.Exists(file))
+                {
+                    using (SqlEngine creator = new SqlEngine(file))
+                        creator.RunScript(File.ReadAllText(schemaScript));
+                }
+            }
+            return new SqlEngine(file);
+        }
+    }
+
+    public class SqlEngine : IDisposable
+    {
+        readonly SqliteConnection connection;
+        bool inTransaction;
+
+        public SqlEngine(string file)
+        {
+            connection = new SqliteConnection("Data Source=" + file);
+            connection.Open();
+            NonQuery("pragma journal_mode=wal; pragma busy_timeout=30000; " +
+                "create table if not exists standin_procedure(name text primary key collate nocase, parameters text, body text)");
+        }
+
+        public void Dispose()
+        {
+            Rollback();
+            connection.Dispose();
+        }
+
+        void NonQuery(string sql)
+        {
+            using (SqliteCommand cmd = new SqliteCommand(sql, connection))
+                cmd.ExecuteNonQuery();
+        }
+
+        public void Begin()
+        {
+            NonQuery("begin immediate");
+            inTransaction = true;
+        }
+
+        public void Commit()
+        {
+            if (inTransaction) NonQuery("commit");
+            inTransaction = false;
+        }
+
+        public void Rollback()
+        {
+            if (inTransaction)
+            {
+                try { NonQuery("rollback"); } catch (SqliteException) { }
+            }
+            inTransaction = false;
+        }
+
+        /// <summary>Runs a script whose batches are separated by GO lines.</summary>
+        public void RunScript(string script)
+        {
+            foreach (string batch in Regex.Split(script, @"^\s*go\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                Match proc = Regex.Match(batch, @"^\s*create\s+proc(?:edure)?\s+(\w+)(.*?)\bas\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                if (proc.Success)
+                {
+                    using (SqliteCommand cmd = new SqliteCommand("insert or replace into standin_procedure values(@n,@p,@b)", connection))
+                    {
+                        cmd.Parameters.Add(new SqliteParameter("@n", proc.Groups[1].Value));
+                        cmd.Parameters.Add(new SqliteParameter("@p", proc.Groups[2].Value.Trim()));
+                        cmd.Parameters.Add(new SqliteParameter("@b", proc.Groups[3].Value));
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                else if (batch.Trim() != "")
+                    Execute(batch, new Dictionary<string, object>());
+            }
+        }
+
+        /// <summary>An RPC: sp_executesql or a stored procedure of the schema.</summary>
+        public List<SqlResult> Call(string name, List<KeyValuePair<string, object>> arguments)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+            {
+                for (int i = 2; i < arguments.Count; i++) values[arguments[i].Key] = arguments[i].Value;
+                return Execute((string)arguments[0].Value, values);
+            }
+            string parameters = null, body = null;
+            using (SqliteCommand cmd = new SqliteCommand("select parameters, body from standin_procedure where name=@n", connection))
+            {
+                cmd.Parameters.Add(new SqliteParameter("@n", name));
+                using (SqliteDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read()) { parameters = reader.GetString(0); body = reader.GetString(1); }
+                }
+            }
+            if (body == null)
+                throw new ApplicationException("Could not find stored procedure '" + name + "'.");
+            foreach (Match declared in Regex.Matches(parameters, @"(@\w+)[^,=]*(?:=\s*([^,]+))?"))
+            {
+                string def = declared.Groups[2].Value.Trim();
+                values[declared.Groups[1].Value] = def == "" || def.Equals("null", StringComparison.OrdinalIgnoreCase) ? DBNull.Value : (object)def.Trim('\'');
+            }
+            foreach (KeyValuePair<string, object> argument in arguments)
+            {
+                if (!values.ContainsKey(argument.Key))
+                    throw new ApplicationException(argument.Key + " is not a parameter for procedure " + name + ".");
+                values[argument.Key] = argument.Value;
+            }
+            return Execute(body, values);
+        }
+
+        /// <summary>Runs a T-SQL batch, statement by statement.</summary>
+        public List<SqlResult> Execute(string sql, IDictionary<string, object> parameters)
+        {
+            List<SqlResult> results = new List<SqlResult>();
+            foreach (string statement in Split(sql))
+            {
+                SqlResult result = Run(Rewrite(statement), parameters);
+                if (result != null) results.Add(result);
+            }
+            return results;
+        }
+
+        /// <summary>Splits at the semicolons that stand outside quotes and brackets, leaving out comments.</summary>
+        static List<string> Split(string sql)
+        {
+            List<string> statements = new List<string>();
+            StringBuilder current = new StringBuilder();
+            for (int i = 0; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                int end = i;
+                if (c == '\'' || c == '"' || c == '[')
+                {
+                    char close = c == '[' ? ']' : c;
+                    end = i + 1;
+                    while (end < sql.Length && !(sql[end] == close && !(end + 1 < sql.Length && sql[end + 1] == close && c != '[')))
+                        end += sql[end] == close ? 2 : 1;
+                }
+                else if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+                {
+                    end = sql.IndexOf('\n', i);
+                    if (end < 0) break;
+                    i = end;
+                    continue;
+                }
+                else if (c == '/' && i + 1 < sql.Length && sql[i + 1] == '*')
+                {
+                    end = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                    if (end < 0) break;
+                    i = end + 1;
+                    continue;
+                }
+                else if (c == ';')
+                {
+                    if (current.ToString().Trim() != "") statements.Add(current.ToString());
+                    current.Clear();
+                    continue;
+                }
+                end = Math.Min(end, sql.Length - 1);
+                current.Append(sql, i, end - i + 1);
+                i = end;
+            }
+            if (current.ToString().Trim() != "") statements.Add(current.ToString());
+            return statements;
+        }
+
+        static string Rewrite(string sql)
+        {
+            const RegexOptions I = RegexOptions.IgnoreCase;
+            sql = Regex.Replace(sql, @"@@identity\b", "last_insert_rowid()", I);
+            string before;
+            do
+            {
+                before = sql;
+                sql = Regex.Replace(sql, @"\bisnull\s*\(([^()]*),\s*''\s*\)\s*\+", "ifnull($1,'')||", I);
+            } while (sql != before);
+            sql = Regex.Replace(sql, @"\bisnull\s*\(", "ifnull(", I);
+            sql = Regex.Replace(sql, @"\blen\s*\(", "length(", I);
+            sql = Regex.Replace(sql, @"^\s*delete\s+(?!from\b)", "delete from ", I);
+            Match top = Regex.Match(sql, @"^(\s*select\s+)top\s+(\d+)\s", I);
+            if (top.Success)
+                sql = top.Groups[1].Value + sql.Substring(top.Length) + " limit " + top.Groups[2].Value;
+            if (Regex.IsMatch(sql, @"^\s*create\s+table\b", I))
+            {
+                sql = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+not\s+null)?(\s+primary\s+key)?", "integer primary key autoincrement", I);
+                sql = Regex.Replace(sql, @"\b(n?(?:var)?char\s*\(\s*(?:\d+|max)\s*\)|n?text)", "$1 collate nocase", I);
+            }
+            return sql;
+        }
+
+        SqlResult Run(string sql, IDictionary<string, object> parameters)
+        {
+            if (Regex.IsMatch(sql, @"^\s*set\s", RegexOptions.IgnoreCase))
+                return null;
+            using (SqliteCommand cmd = new SqliteCommand(sql, connection))
+            {
+                HashSet<string> bound = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                foreach (Match m in Regex.Matches(Regex.Replace(sql, @"'(?:[^']|'')*'", "''"), @"(?<!@)@\w+"))
+                {
+                    if (!bound.Add(m.Value)) continue;
+                    object value;
+                    if (!parameters.TryGetValue(m.Value, out value))
+                        throw new ApplicationException("Must declare the scalar variable \"" + m.Value + "\".");
+                    cmd.Parameters.Add(new SqliteParameter(m.Value, ToSqlite(value)));
+                }
+                using (SqliteDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.FieldCount == 0)
+                        return new SqlResult { RecordsAffected = Math.Max(reader.RecordsAffected, 0) };
+                    SqlResult result = new SqlResult { Columns = new List<SqlColumn>() };
+                    string[] declared = new string[reader.FieldCount];
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        try { declared[i] = reader.GetDataTypeName(i); } catch (Exception) { declared[i] = ""; }
+                        result.Columns.Add(new SqlColumn { Name = reader.GetName(i) });
+                    }
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        for (int i = 0; i < row.Length; i++)
+                        {
+                            try { row[i] = reader.GetValue(i); }
+                            catch (Exception)
+                            {
+                                try { row[i] = reader.GetString(i); } catch (Exception) { row[i] = DBNull.Value; }
+                            }
+                        }
+                        result.Rows.Add(row);
+                    }
+                    for (int i = 0; i < result.Columns.Count; i++) Type(result, i, declared[i] ?? "");
+                    return result;
+                }
+            }
+        }
+
+        static object ToSqlite(object value)
+        {
+            if (value is DateTime) return ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            if (value is decimal || value is float) return System.Convert.ToDouble(value);
+            if (value is bool) return (bool)value ? 1L : 0L;
+            if (value is byte || value is short || value is int) return System.Convert.ToInt64(value);
+            if (value is Guid || value is TimeSpan) return value.ToString();
+            return value;
+        }
+
+        /// <summary>Gives a result column its SQL Server type and converts its values to it.</summary>
+        static void Type(SqlResult result, int i, string declared)
+        {
+            SqlColumn column = result.Columns[i];
+            string d = declared.ToLowerInvariant();
+            if (d.Contains("int")) column.Type = SqlType.Int;
+            else if (d.Contains("decimal") || d.Contains("numeric") || d.Contains("money"))
+            {
+                column.Type = SqlType.Decimal;
+                Match scale = Regex.Match(d, @",\s*(\d+)");
+                column.Scale = scale.Success ? int.Parse(scale.Groups[1].Value) : d.Contains("money") ? 4 : 0;
+            }
+            else if (d.Contains("real") || d.Contains("float") || d.Contains("double")) column.Type = SqlType.Float;
+            else if (d.Contains("date") || d.Contains("time")) column.Type = SqlType.DateTime;
+            else if (d.Contains("bit") || d.Contains("bool")) column.Type = SqlType.Bit;
+            else if (d.Contains("blob") || d.Contains("binary") || d.Contains("image")) column.Type = SqlType.Binary;
+            else if (d.Contains("char") || d.Contains("text") || d.Contains("clob")) column.Type = SqlType.Text;
+            else
+            {
+                // No declared type (an expression): the values decide.
+                bool any = false, integers = true, numbers = true;
+                foreach (object[] row in result.Rows)
+                {
+                    object v = row[i];
+                    if (v == null || v == DBNull.Value) continue;
+                    any = true;
+                    if (v is byte[]) { column.Type = SqlType.Binary; break; }
+                    if (!(v is long || v is int)) integers = false;
+                    if (!(v is long || v is int || v is double || v is decimal)) numbers = false;
+                }
+                if (column.Type != SqlType.Binary)
+                    column.Type = !any ? SqlType.Text : integers ? SqlType.Int : numbers ? SqlType.Float : SqlType.Text;
+            }
+            if (column.Type == SqlType.Int)
+            {
+                foreach (object[] row in result.Rows)
+                {
+                    object v = Convert(row[i], SqlType.BigInt);
+                    if (v is long && ((long)v > int.MaxValue || (long)v < int.MinValue)) column.Type = SqlType.BigInt;
+                }
+            }
+            foreach (object[] row in result.Rows) row[i] = Convert(row[i], column.Type);
+        }
+
+        static object Convert(object v, SqlType type)
+        {
+            if (v == null || v == DBNull.Value) return DBNull.Value;
+            CultureInfo inv = CultureInfo.InvariantCulture;
+            try
+            {
+                switch (type)
+                {
+                    case SqlType.Int: return System.Convert.ToInt32(v is string ? decimal.Parse((string)v, inv) : v, inv);
+                    case SqlType.BigInt: return System.Convert.ToInt64(v is string ? decimal.Parse((string)v, inv) : v, inv);
+                    case SqlType.Float: return System.Convert.ToDouble(v, inv);
+                    case SqlType.Decimal: return System.Convert.ToDecimal(v is double ? (decimal)(double)v : v, inv);
+                    case SqlType.Bit: return v is string ? ((string)v == "1" || ((string)v).Equals("true", StringComparison.OrdinalIgnoreCase)) : System.Convert.ToInt64(v) != 0;
+                    case SqlType.DateTime: return v is DateTime ? v : DateTime.Parse(v.ToString(), inv);
+                    case SqlType.Binary: return v as byte[] ?? Encoding.UTF8.GetBytes(v.ToString());
+                    default:
+                        if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss.fff", inv);
+                        if (v is bool) return (bool)v ? "1" : "0";
+                        return System.Convert.ToString(v, inv);
+                }
+            }
+            catch (Exception)
+            {
+                return DBNull.Value;
+            }
+        }
+    }
+}
