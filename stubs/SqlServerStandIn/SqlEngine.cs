@@ -46,8 +46,19 @@ namespace SqlServerStandIn
             {
                 if (!File.Exists(file))
                 {
-                    using (SqlEngine creator = new SqlEngine(file))
-                        creator.RunScript(File.ReadAllText(schemaScript));
+                    string created = file + ".new";
+                    File.Delete(created);
+                    try
+                    {
+                        using (SqlEngine creator = new SqlEngine(created))
+                            creator.RunScript(File.ReadAllText(schemaScript));
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.Error.WriteLine("Creating " + database + " from " + schemaScript + " failed: " + ex.Message);
+                        throw;
+                    }
+                    File.Move(created, file);
                 }
             }
             return new SqlEngine(file);
@@ -56,6 +67,8 @@ namespace SqlServerStandIn
 
     public class SqlEngine : IDisposable
     {
+        /// <summary>A parameter that the client sent without a value (a null, not DBNull).</summary>
+        public static readonly object NotSupplied = new object();
         readonly SqliteConnection connection;
         bool inTransaction;
 
@@ -105,7 +118,7 @@ namespace SqlServerStandIn
         {
             foreach (string batch in Regex.Split(script, @"^\s*go\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
-                Match proc = Regex.Match(batch, @"^\s*create\s+proc(?:edure)?\s+(\w+)(.*?)\bas\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                Match proc = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*create\s+proc(?:edure)?\s+(\w+)(.*?)\bas\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                 if (proc.Success)
                 {
                     using (SqliteCommand cmd = new SqliteCommand("insert or replace into standin_procedure values(@n,@p,@b)", connection))
@@ -150,7 +163,7 @@ namespace SqlServerStandIn
             {
                 if (!values.ContainsKey(argument.Key))
                     throw new ApplicationException(argument.Key + " is not a parameter for procedure " + name + ".");
-                values[argument.Key] = argument.Value;
+                if (argument.Value != NotSupplied) values[argument.Key] = argument.Value;
             }
             return Execute(body, values);
         }
@@ -230,7 +243,8 @@ namespace SqlServerStandIn
             if (Regex.IsMatch(sql, @"^\s*create\s+table\b", I))
             {
                 sql = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+not\s+null)?(\s+primary\s+key)?", "integer primary key autoincrement", I);
-                sql = Regex.Replace(sql, @"\b(n?(?:var)?char\s*\(\s*(?:\d+|max)\s*\)|n?text)", "$1 collate nocase", I);
+                sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", I);
+                sql = Regex.Replace(sql, @"\b(n?(?:var)?char(?:\s*\(\s*\d+\s*\))?|n?text)(?=[\s,)])", "$1 collate nocase", I);
             }
             return sql;
         }
@@ -248,6 +262,8 @@ namespace SqlServerStandIn
                     object value;
                     if (!parameters.TryGetValue(m.Value, out value))
                         throw new ApplicationException("Must declare the scalar variable \"" + m.Value + "\".");
+                    if (value == NotSupplied)
+                        throw new ApplicationException("The parameterized query expects the parameter '" + m.Value + "', which was not supplied.");
                     cmd.Parameters.Add(new SqliteParameter(m.Value, ToSqlite(value)));
                 }
                 using (SqliteDataReader reader = cmd.ExecuteReader())

@@ -189,8 +189,9 @@ namespace SqlServerStandIn
                 while (r.Pos < m.Length && m[r.Pos] != 0x80 && m[r.Pos] != 0xFF)
                 {
                     string name = r.Unicode(r.Byte());
-                    r.Byte(); // status flags
-                    parameters.Add(new KeyValuePair<string, object>(name, r.TypedValue()));
+                    bool byDefault = (r.Byte() & 0x02) != 0;
+                    object value = r.TypedValue();
+                    parameters.Add(new KeyValuePair<string, object>(name, byDefault ? SqlEngine.NotSupplied : value));
                 }
                 bool ok = Run(reply, () => engine.Call(procName, parameters), true);
                 if (r.Pos < m.Length) r.Byte();
