@@ -27,56 +27,40 @@ namespace SqlServerStandIn
         public int RecordsAffected;
     }
 
-    /// <summary>The databases of the stand-in: one SQLite file each in the data folder.</summary>
-    public class Server
-    {
-        readonly string dataFolder, schemaScript;
-
-        public Server(string dataFolder, string schemaScript)
-        {
-            this.dataFolder = dataFolder;
-            this.schemaScript = schemaScript;
-            Directory.CreateDirectory(dataFolder);
-        }
-
-        public SqlEngine Open(string database)
-        {
-            string file = Path.Combine(dataFolder, database + ".db");
-            lock (this)
-            {
-                if (!File.Exists(file))
-                {
-                    string created = file + ".new";
-                    File.Delete(created);
-                    try
-                    {
-                        using (SqlEngine creator = new SqlEngine(created))
-                            creator.RunScript(File.ReadAllText(schemaScript));
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.Error.WriteLine("Creating " + database + " from " + schemaScript + " failed: " + ex.Message);
-                        throw;
-                    }
-                    File.Move(created, file);
-                }
-            }
-            return new SqlEngine(file);
-        }
-    }
-
     public class SqlEngine : IDisposable
     {
         /// <summary>A parameter that the client sent without a value (a null, not DBNull).</summary>
         public static readonly object NotSupplied = new object();
-        readonly SqliteConnection connection;
+        readonly Server server;
+        readonly string loginFile;
+        string currentFile;
+        SqliteConnection connection;
         bool inTransaction;
 
-        public SqlEngine(string file)
+        public SqlEngine(Server server, string file)
         {
+            this.server = server;
+            loginFile = file;
+            Open(file);
+        }
+
+        /// <summary>A pooled connection taken again: no transaction, back in the login's database.</summary>
+        public void Reset()
+        {
+            Rollback();
+            if (currentFile != loginFile)
+            {
+                connection.Dispose();
+                Open(loginFile);
+            }
+        }
+
+        void Open(string file)
+        {
+            currentFile = file;
             connection = new SqliteConnection("Data Source=" + file);
             connection.Open();
-            NonQuery("pragma journal_mode=wal; pragma busy_timeout=30000; " +
+            NonQuery("pragma busy_timeout=30000; " +
                 "create table if not exists standin_procedure(name text primary key collate nocase, parameters text, body text)");
         }
 
@@ -143,6 +127,16 @@ namespace SqlServerStandIn
                 for (int i = 2; i < arguments.Count; i++) values[arguments[i].Key] = arguments[i].Value;
                 return Execute((string)arguments[0].Value, values);
             }
+            if (name.Equals("sp_attach_db", StringComparison.OrdinalIgnoreCase))
+            {
+                server.Attach((string)Argument(arguments, "@dbname"), (string)Argument(arguments, "@filename1"));
+                return new List<SqlResult>();
+            }
+            if (name.Equals("sp_detach_db", StringComparison.OrdinalIgnoreCase))
+            {
+                server.Detach((string)Argument(arguments, "@dbname"));
+                return new List<SqlResult>();
+            }
             string parameters = null, body = null;
             using (SqliteCommand cmd = new SqliteCommand("select parameters, body from standin_procedure where name=@n", connection))
             {
@@ -168,13 +162,66 @@ namespace SqlServerStandIn
             return Execute(body, values);
         }
 
+        static object Argument(List<KeyValuePair<string, object>> arguments, string name)
+        {
+            foreach (KeyValuePair<string, object> argument in arguments)
+                if (argument.Key.Equals(name, StringComparison.OrdinalIgnoreCase)) return argument.Value;
+            throw new ApplicationException("Procedure expects parameter '" + name + "', which was not supplied.");
+        }
+
+        /// <summary>
+        /// use, backup database, restore database and the list of databases: the server's own
+        /// statements. Null for any other statement.
+        /// </summary>
+        SqlResult Admin(string sql, IDictionary<string, object> parameters)
+        {
+            const RegexOptions I = RegexOptions.IgnoreCase;
+            if (Regex.IsMatch(sql, @"^\s*select\s+name\s+from\s+(master\.dbo\.)?sysdatabases\s*$", I))
+            {
+                SqlResult list = new SqlResult { Columns = new List<SqlColumn> { new SqlColumn { Name = "name", Type = SqlType.Text } } };
+                foreach (string name in server.Databases()) list.Rows.Add(new object[] { name });
+                return list;
+            }
+            Match m = Regex.Match(sql, @"^\s*use\s+\[?(\w+)\]?\s*$", I);
+            if (m.Success)
+            {
+                string file = server.FileOf(m.Groups[1].Value);
+                Rollback();
+                connection.Dispose();
+                Open(file);
+                return new SqlResult();
+            }
+            m = Regex.Match(sql, @"^\s*(backup|restore)\s+database\s+(@\w+|\[?\w+\]?)\s+(to|from)\s+disk\s*=\s*(@\w+|'(?:[^']|'')*')(\s+with\s+replace)?\s*$", I);
+            if (!m.Success)
+                return null;
+            string database = Value(m.Groups[2].Value, parameters), disk = Value(m.Groups[4].Value, parameters);
+            if (m.Groups[1].Value.Equals("backup", StringComparison.OrdinalIgnoreCase))
+                server.Backup(database, disk);
+            else
+                server.Restore(database, disk);
+            return new SqlResult();
+        }
+
+        static string Value(string token, IDictionary<string, object> parameters)
+        {
+            if (token.StartsWith("@"))
+            {
+                object value;
+                if (!parameters.TryGetValue(token, out value))
+                    throw new ApplicationException("Must declare the scalar variable \"" + token + "\".");
+                return System.Convert.ToString(value);
+            }
+            if (token.StartsWith("'")) return token.Substring(1, token.Length - 2).Replace("''", "'");
+            return token.Trim('[', ']');
+        }
+
         /// <summary>Runs a T-SQL batch, statement by statement.</summary>
         public List<SqlResult> Execute(string sql, IDictionary<string, object> parameters)
         {
             List<SqlResult> results = new List<SqlResult>();
             foreach (string statement in Split(sql))
             {
-                SqlResult result = Run(Rewrite(statement), parameters);
+                SqlResult result = Admin(statement, parameters) ?? Run(Rewrite(statement), parameters);
                 if (result != null) results.Add(result);
             }
             return results;

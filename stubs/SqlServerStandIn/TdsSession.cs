@@ -37,7 +37,7 @@ namespace SqlServerStandIn
                     TokenWriter reply = new TokenWriter();
                     if ((status & 0x08) != 0 && engine != null)
                     {
-                        engine.Rollback();
+                        engine.Reset();
                         reply.EnvChange(18, new byte[0], new byte[0]);
                     }
                     switch (type)
