@@ -21,6 +21,7 @@ namespace E.Common
         private object resultValue;
         private object resultValue2;
         private bool isSessionTimeOut;
+        private int rowCount;
 
         /// <summary>
         /// 構造函数
@@ -91,6 +92,15 @@ namespace E.Common
         }
 
 
+
+        /// <summary>
+        /// The number of rows the whole result has, where ResultValue holds one page of them.
+        /// </summary>
+        public int RowCount
+        {
+            get { return rowCount; }
+            set { rowCount = value; }
+        }
 
         /// <summary>
         /// セッションがタイムアウトしたかどうか。

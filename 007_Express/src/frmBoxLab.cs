@@ -7,9 +7,9 @@ using System.Windows.Forms;
 
 using System.Data.OleDb;
 
+using E.Common;
+using E.Model.common;
 using Express.Common;
-using Express.DB;
-using Express.DB.Access;
 using Express.cmn_forms;
 
 namespace Express
@@ -19,7 +19,7 @@ namespace Express
         /// <summary>
         /// 查询结果
         /// </summary>
-        public mm_dataList dg_box = new mm_dataList();
+        public m_dataList dg_box = new m_dataList();
         public DataTable dt_box = new DataTable();
         public m_pageInforByDataTable objDatatable = new m_pageInforByDataTable();
 
@@ -63,7 +63,7 @@ namespace Express
             // returns at once while dt_box is still empty.
             combo_pageSize.SelectedIndex = 0;
             dg_box.pageSize = DBConvert.ToInt32(combo_pageSize.Text);
-            mm_dgvPara p = new mm_dgvPara();
+            m_dgvPara p = new m_dgvPara();
             p.displayRowNo = true;
 
             InitDataGridView(dg_list, dg_box, p);
@@ -88,7 +88,7 @@ namespace Express
                 if (dg_box.pageIndex > dg_box.pageCount) dg_box.pageIndex = dg_box.pageCount;
                 if (dg_box.pageIndex < 1) dg_box.pageIndex = 1;
 
-                mm_dbresult p = objDatatable.GetListForPage(dt_box, dg_box.ilstMoreConditon, dg_box.pageIndex, dg_box.pageSize, dg_box.orderColumn, dg_box.isDesc);
+                m_dbResult p = objDatatable.GetListForPage(dt_box, dg_box.ilstMoreConditon, dg_box.pageIndex, dg_box.pageSize, dg_box.orderColumn, dg_box.isDesc);
                 if (p.IsSuccess)
                 {
                     dg_box.recordCount = DBConvert.ToInt32(p.RowCount);
@@ -224,15 +224,15 @@ namespace Express
         {
             try
             {
-                IList<mm_conditionByForm> ilst = new List<mm_conditionByForm>();
+                IList<m_conditionByForm> ilst = new List<m_conditionByForm>();
                 // The four columns are joined so one keyword matches any of them. isnull keeps an
                 // empty type, code or description from blanking the joined text.
-                ilst.Add(new mm_conditionByForm("包装箱号+isnull(包装箱类型,'')+isnull(包装代码,'')+isnull(包装箱描述,'')", txt_keyWord.Text, txt_keyWord));
-                ilst.Add(new mm_conditionByForm("包装箱号", txt_boxNo.Text, txt_boxNo));
+                ilst.Add(new m_conditionByForm("包装箱号+isnull(包装箱类型,'')+isnull(包装代码,'')+isnull(包装箱描述,'')", txt_keyWord.Text, txt_keyWord));
+                ilst.Add(new m_conditionByForm("包装箱号", txt_boxNo.Text, txt_boxNo));
 
                 // The 全部 radio clears this text, so no status condition is added.
                 if (txt_PrintStatus.Text.Trim() != "")
-                { ilst.Add(new mm_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus)); }
+                { ilst.Add(new m_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus)); }
 
                 dg_box.ilstMoreConditon = GetConditionByForm(ilst);
 
@@ -408,11 +408,11 @@ namespace Express
                     return;
                 }  
 
-                IList<mm_condition> ilst = new List<mm_condition>();
-                ilst.Add(new mm_condition("rowNo", strRowNo.ToString(), "in"));
+                IList<m_condition> ilst = new List<m_condition>();
+                ilst.Add(new m_condition("rowNo", strRowNo.ToString(), "in"));
                 // Rows are read from dt_box, not the grid, so every column, including 打印份数,
                 // reaches the label, in rowNo order.
-                mm_dbresult pdb = objDatatable.GetList(dt_box, ilst, dg_box.orderColumn + (dg_box.isDesc ? " Desc" : " Asc"));
+                m_dbResult pdb = objDatatable.GetList(dt_box, ilst, dg_box.orderColumn + (dg_box.isDesc ? " Desc" : " Asc"));
                 DataTable dt = (DataTable)pdb.ResultValue;
                 if (pdb.IsSuccess && dt.Rows.Count > 0)
                 {
@@ -432,7 +432,7 @@ namespace Express
                         ilstReplace.Add(new mm_keyValue("包装箱描述", "%boxDesc%"));
                         ilstReplace.Add(new mm_keyValue("打印份数", "%copie%"));
 
-                        mm_dbresult pdb2 = new mm_dbresult();
+                        m_dbResult pdb2 = new m_dbResult();
                         if (int_PrintType == 1)
                         {
                             pdb2 = PrintLable.SendStringToPrintLab((DataTable)pdb.ResultValue, ilstReplace, frmPrinter.str_SelectPrinterName, "boxLab"); 

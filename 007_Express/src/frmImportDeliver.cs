@@ -7,12 +7,8 @@ using System.Collections.Generic;
 using E.Model;
 using E.Model.common;
 using E.BLL;
-using E.BLL.common;
 using E.Common;
 using Express.Common;
-using Express.Default;
-using Express.System;
-using Express.FRM.Stock;
 
 namespace Express
 {
@@ -63,7 +59,7 @@ namespace Express
         /// <summary>
         /// 订单列表的列定义与分页信息
         /// </summary>
-        public mm_dataList dg_deliver = new mm_dataList();
+        public m_dataList dg_deliver = new m_dataList();
         /// <summary>
         /// This holds the full result of the last query or import; SearchData pages it in memory.
         /// </summary>
@@ -141,7 +137,7 @@ namespace Express
             dg_deliver.pageSize = DBConvert.ToInt32(combo_pageSize.Text);
 
             //mm_dgvPara决定排序是在datagridview上进行还是在表上进行
-            mm_dgvPara Dgvpara = new mm_dgvPara();
+            m_dgvPara Dgvpara = new m_dgvPara();
             Dgvpara.displayRowNo = true;
             Dgvpara.dgvColumnSort = false;
             InitDataGridView(dg_list, dg_deliver, Dgvpara);
@@ -177,7 +173,7 @@ namespace Express
                     dg_deliver.pageIndex = 1;
 
                 // This pages dt_deliver in memory; no database query runs here.
-                mm_dbresult objresult = objDatatable.GetListForPage(dt_deliver, dg_deliver.ilstMoreConditon, dg_deliver.pageIndex,
+                m_dbResult objresult = objDatatable.GetListForPage(dt_deliver, dg_deliver.ilstMoreConditon, dg_deliver.pageIndex,
                     dg_deliver.pageSize, dg_deliver.orderColumn, dg_deliver.isDesc);
                 if (objresult.IsSuccess)
                 {
@@ -387,8 +383,8 @@ namespace Express
                 // Numbers the rows from 1 into orderNumber, the column the pager sorts by.
                 CommonFunction.setRowNo(ref dt_deliver, 1, "orderNumber");
 
-                IList<mm_conditionByForm> ilstConditon_excel = new List<mm_conditionByForm>();
-                ilstConditon_excel.Add(new mm_conditionByForm("isnull(importBatchNo,'')",  CommonEnum.SpecialSymbol, (Control)null, "<>"));
+                IList<m_conditionByForm> ilstConditon_excel = new List<m_conditionByForm>();
+                ilstConditon_excel.Add(new m_conditionByForm("isnull(importBatchNo,'')",  CommonEnum.SpecialSymbol, (Control)null, "<>"));
                 // Assigning this filter is what lets SearchData run.
                 dg_deliver.ilstMoreConditon = BaseForm.GetConditionByForm(ilstConditon_excel);
                 

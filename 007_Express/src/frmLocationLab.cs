@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using E.Common;
 
 namespace Express
 {
@@ -15,7 +16,7 @@ namespace Express
         /// <summary>
         /// 数据列表框架
         /// </summary>
-        public Express.Common.mm_dataList dg_location = new Express.Common.mm_dataList();
+        public E.Model.common.m_dataList dg_location = new E.Model.common.m_dataList();
 
         /// <summary>
         /// datatable数据集
@@ -57,7 +58,7 @@ namespace Express
             combo_pageSize.SelectedIndex = 0;
             dg_location.pageSize = DBConvert.ToInt32(combo_pageSize.Text);
 
-            Express.Common.mm_dgvPara dgvpara = new Express.Common.mm_dgvPara();
+            E.Model.common.m_dgvPara dgvpara = new E.Model.common.m_dgvPara();
             dgvpara.displayRowNo = true;
             InitDataGridView(dg_list, dg_location, dgvpara);
         }
@@ -89,7 +90,7 @@ namespace Express
                     dg_location.pageIndex = 1;
                 }
 
-                Express.Common.mm_dbresult dbresult = objDatatable.GetListForPage(dt_location, dg_location.ilstMoreConditon, dg_location.pageIndex, dg_location.pageSize, dg_location.orderColumn, dg_location.isDesc);
+                E.Common.m_dbResult dbresult = objDatatable.GetListForPage(dt_location, dg_location.ilstMoreConditon, dg_location.pageIndex, dg_location.pageSize, dg_location.orderColumn, dg_location.isDesc);
                 if (dbresult.IsSuccess)
                 {
                     dg_location.recordCount = DBConvert.ToInt32(dbresult.RowCount);
@@ -262,16 +263,16 @@ namespace Express
             try
             {
                 //条件格式：字段(别名),显示文字,控件
-                IList<Express.Common.mm_conditionByForm> ilstMoreMember = new List<Express.Common.mm_conditionByForm>();
+                IList<E.Model.common.m_conditionByForm> ilstMoreMember = new List<E.Model.common.m_conditionByForm>();
                 // The keyword is matched against the three columns joined together. isnull puts ''
                 // in place of a null description or area.
-                ilstMoreMember.Add(new Express.Common.mm_conditionByForm("库位编码+isnull(区域描述,'')+isnull(存储区域,'')", txt_keyWord_goods.Text, txt_keyWord_goods));
-                ilstMoreMember.Add(new Express.Common.mm_conditionByForm("库位编码", txt_locationCode.Text, txt_locationCode));
+                ilstMoreMember.Add(new E.Model.common.m_conditionByForm("库位编码+isnull(区域描述,'')+isnull(存储区域,'')", txt_keyWord_goods.Text, txt_keyWord_goods));
+                ilstMoreMember.Add(new E.Model.common.m_conditionByForm("库位编码", txt_locationCode.Text, txt_locationCode));
                 // 全部 leaves the status empty, so no status condition is added and every row is
                 // shown.
                 if (txt_PrintStatus.Text.Trim() != "")
                 {
-                    ilstMoreMember.Add(new Express.Common.mm_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus));
+                    ilstMoreMember.Add(new E.Model.common.m_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus));
                 }
 
                 dg_location.ilstMoreConditon = GetConditionByForm(ilstMoreMember);
@@ -457,11 +458,11 @@ namespace Express
                     return;
                 }
 
-                IList<Express.Common.mm_condition> ilst_con = new List<Express.Common.mm_condition>();
-                ilst_con.Add(new Express.Common.mm_condition("rowNo", sb_Code.ToString(), "in"));
+                IList<E.Model.common.m_condition> ilst_con = new List<E.Model.common.m_condition>();
+                ilst_con.Add(new E.Model.common.m_condition("rowNo", sb_Code.ToString(), "in"));
                 // Sorting by the grid's order column (by default "rowNo Asc") sends the labels to
                 // the printer in the order they are listed.
-                Express.Common.mm_dbresult dbresult = objDatatable.GetList(dt_location, ilst_con, dg_location.orderColumn + (dg_location.isDesc ? " Desc" : " Asc"));
+                E.Common.m_dbResult dbresult = objDatatable.GetList(dt_location, ilst_con, dg_location.orderColumn + (dg_location.isDesc ? " Desc" : " Asc"));
 
                 DataTable dt_printDataTable = (DataTable)dbresult.ResultValue;  //需要打印的集合
                 if (dbresult.IsSuccess && dt_printDataTable.Rows.Count > 0)
@@ -477,7 +478,7 @@ namespace Express
                         ilst_kv.Add(new Express.Common.mm_keyValue("库位编码", "%locationCode%"));
                         ilst_kv.Add(new Express.Common.mm_keyValue("打印份数", "%copie%"));
 
-                        Express.Common.mm_dbresult dbresultLab = new Express.Common.mm_dbresult();
+                        E.Common.m_dbResult dbresultLab = new E.Common.m_dbResult();
                         if (int_PrintType == 1)
                         {
                             dbresultLab = Express.Common.PrintLable.SendStringToPrintLab((DataTable)dbresult.ResultValue, ilst_kv, objfrm.str_SelectPrinterName, "locationLab");

@@ -6,10 +6,11 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using AdvDelegate;
+using E.Common;
+using E.Model.common;
 using Express.Common;
 using Express.cmn_forms;
 using Express.Properties;
-using Express.WaybillPrint;
 
 namespace Express
 {
@@ -75,7 +76,7 @@ namespace Express
 
 		private Button btn_close;
 
-		public mm_dataList dg_goods = new mm_dataList();
+		public m_dataList dg_goods = new m_dataList();
 
 		public DataTable dt_goods = new DataTable();
 
@@ -92,17 +93,17 @@ namespace Express
 		{
 			dg_list.Columns.Clear();
 			dg_goods.ilstColumns.Clear();
-			dg_goods.AddLabelColumn("物资编码", "物资编码", 115, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("品名", "品名", 100, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("计量单位", "计量单位", 60, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("入库日期", "入库日期", 70, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("生产日期", "生产日期", 70, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("供应商", "供应商", 180, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("物资描述", "物资描述", 250, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleLeft);
-			dg_goods.AddLabelColumn("打印份数", "打印份数", 60, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleCenter);
-			dg_goods.AddLabelColumn("状态", "状态", 55, isvisible: true, isreadonly: true, isrequire: true, "", DataGridViewContentAlignment.MiddleCenter);
+			dg_goods.AddLabelColumn("物资编码", "物资编码", 115, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("品名", "品名", 100, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("计量单位", "计量单位", 60, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("入库日期", "入库日期", 70, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("生产日期", "生产日期", 70, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("供应商", "供应商", 180, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("物资描述", "物资描述", 250, true, true, true, "", DataGridViewContentAlignment.MiddleLeft);
+			dg_goods.AddLabelColumn("打印份数", "打印份数", 60, true, true, true, "", DataGridViewContentAlignment.MiddleCenter);
+			dg_goods.AddLabelColumn("状态", "状态", 55, true, true, true, "", DataGridViewContentAlignment.MiddleCenter);
 			// Hidden rowNo column, required by PrintLab to identify selected rows.
-			dg_goods.AddLabelColumn("rowNo", "rowNo", 70, isvisible: false, isreadonly: false);
+			dg_goods.AddLabelColumn("rowNo", "rowNo", 70, false, false);
 			dg_goods.ObjDelegate = SearchData;
 			dg_goods.orderColumn = "rowNo";
 			dg_goods.isDesc = false;
@@ -112,7 +113,7 @@ namespace Express
 			// is still empty.
 			combo_pageSize.SelectedIndex = 0;
 			dg_goods.pageSize = DBConvert.ToInt32(combo_pageSize.Text);
-			mm_dgvPara para = new mm_dgvPara();
+			m_dgvPara para = new m_dgvPara();
 			para.displayRowNo = true;
 			InitDataGridView(dg_list, dg_goods, para);
 		}
@@ -140,7 +141,7 @@ namespace Express
 				{
 					dg_goods.pageIndex = 1;
 				}
-				mm_dbresult list = objDatatable.GetListForPage(dt_goods, dg_goods.ilstMoreConditon, dg_goods.pageIndex, dg_goods.pageSize, dg_goods.orderColumn, dg_goods.isDesc);
+				m_dbResult list = objDatatable.GetListForPage(dt_goods, dg_goods.ilstMoreConditon, dg_goods.pageIndex, dg_goods.pageSize, dg_goods.orderColumn, dg_goods.isDesc);
 				if (list.IsSuccess)
 				{
 					dg_goods.recordCount = DBConvert.ToInt32(list.RowCount);
@@ -283,15 +284,15 @@ namespace Express
 			{
 				// The keyword is matched against code, name, supplier and description joined
 				// together. isnull keeps one empty field from nulling the whole string.
-				IList<mm_conditionByForm> conditionList = new List<mm_conditionByForm>
+				IList<m_conditionByForm> conditionList = new List<m_conditionByForm>
 				{
-					new mm_conditionByForm("物资编码+isnull(品名,'')+isnull(供应商,'')+isnull(物资描述,'')", txt_keyWord_goods.Text, txt_keyWord_goods),
-					new mm_conditionByForm("物资编码", txt_goodsCode.Text, txt_goodsCode)
+					new m_conditionByForm("物资编码+isnull(品名,'')+isnull(供应商,'')+isnull(物资描述,'')", txt_keyWord_goods.Text, txt_keyWord_goods),
+					new m_conditionByForm("物资编码", txt_goodsCode.Text, txt_goodsCode)
 				};
 				// The status filter is added only when set; 全部 clears it to show every row.
 				if (txt_PrintStatus.Text.Trim() != "")
 				{
-					conditionList.Add(new mm_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus));
+					conditionList.Add(new m_conditionByForm("状态", txt_PrintStatus.Text, txt_PrintStatus));
 				}
 				dg_goods.ilstMoreConditon = BaseForm.GetConditionByForm(conditionList);
 				dg_goods.pageIndex = 1;
@@ -446,14 +447,14 @@ namespace Express
 				{
 					return;
 				}
-				IList<mm_condition> conditionList = new List<mm_condition>
+				IList<m_condition> conditionList = new List<m_condition>
 				{
-					new mm_condition("rowNo", stringBuilder.ToString(), "in")
+					new m_condition("rowNo", stringBuilder.ToString(), "in")
 				};
 				// Reads the chosen rows back from dt_goods in rowNo order, so labels come out in
 				// import order and carry every mapped column, not just what the current page
 				// shows.
-				mm_dbresult list3 = objDatatable.GetList(dt_goods, conditionList, dg_goods.orderColumn + ((!dg_goods.isDesc) ? " Asc" : " Desc"));
+				m_dbResult list3 = objDatatable.GetList(dt_goods, conditionList, dg_goods.orderColumn + ((!dg_goods.isDesc) ? " Asc" : " Desc"));
 				DataTable dt_goods2 = (DataTable)list3.ResultValue;
 				if (list3.IsSuccess && dt_goods2.Rows.Count > 0)
 				{
@@ -474,7 +475,7 @@ namespace Express
 							new mm_keyValue("物资描述", "%goodsDesc%"),
 							new mm_keyValue("打印份数", "%copie%")
 						};
-						mm_dbresult mm_dbresult2 = new mm_dbresult();
+						m_dbResult mm_dbresult2 = new m_dbResult();
 						// The label template name is "goodsLab" for both routes.
 						mm_dbresult2 = ((int_PrintType != 1) ? PrintLable.SendFileToPrintLab((DataTable)list3.ResultValue, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab") : PrintLable.SendStringToPrintLab((DataTable)list3.ResultValue, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab"));
 						// Returning here leaves every row's status unchanged, so a failed print

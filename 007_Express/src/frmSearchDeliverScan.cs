@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using E.Model.common;
 using Express.Common;
-using E.Common.TargetChooser;
 using E.Common;
 using E.BLL;
 
@@ -531,7 +530,7 @@ namespace Express
         #region 字段属性
         public E.BLL.bll_deliver_scan objBll_deliver_scan = new bll_deliver_scan();
 
-        public mm_dataList dg_deliver = new mm_dataList();
+        public m_dataList dg_deliver = new m_dataList();
         public DataTable dt_deliver = new DataTable();
         public m_pageInforByDataTable objDatatable = new m_pageInforByDataTable();
 
@@ -587,7 +586,7 @@ namespace Express
             combo_pageSize.SelectedIndex = 0;
             dg_deliver.pageSize = DBConvert.ToInt32(combo_pageSize.Text);
 
-            mm_dgvPara objDgvMode = new mm_dgvPara();
+            m_dgvPara objDgvMode = new m_dgvPara();
             objDgvMode.displayRowNo = true;
             objDgvMode.dgvColumnSort = false;
             InitDataGridView(dg_list, dg_deliver, objDgvMode);
@@ -620,7 +619,7 @@ namespace Express
                 if (dg_deliver.pageIndex < 1) dg_deliver.pageIndex = 1;
                 // Paging, sorting and the extra filter all work on the in-memory dt_deliver, not
                 // on the database; each page turn only re-slices the last search result.
-                mm_dbresult objRst = objDatatable.GetListForPage(dt_deliver, dg_deliver.ilstMoreConditon, dg_deliver.pageIndex, dg_deliver.pageSize, dg_deliver.orderColumn, dg_deliver.isDesc);
+                m_dbResult objRst = objDatatable.GetListForPage(dt_deliver, dg_deliver.ilstMoreConditon, dg_deliver.pageIndex, dg_deliver.pageSize, dg_deliver.orderColumn, dg_deliver.isDesc);
 
                 if (objRst.IsSuccess)
                 {
@@ -829,11 +828,11 @@ namespace Express
                 // Rows are numbered from 1 into orderNumber, which is the sort column set in
                 // dg_init, so pages keep the order the data came back in.
                 CommonFunction.setRowNo(ref dt_deliver, 1, "orderNumber");
-                IList<mm_conditionByForm> objDbParams2 = new List<mm_conditionByForm>();
+                IList<m_conditionByForm> objDbParams2 = new List<m_conditionByForm>();
                 // This extra condition drops rows whose importBatchNo equals
                 // CommonEnum.SpecialSymbol. It is applied on each page request, not in the
                 // database query.
-                objDbParams2.Add(new mm_conditionByForm("isnull(importBatchNo,'')", E.Common.CommonEnum.SpecialSymbol, null, "<>"));
+                objDbParams2.Add(new m_conditionByForm("isnull(importBatchNo,'')", E.Common.CommonEnum.SpecialSymbol, null, "<>"));
                 dg_deliver.ilstMoreConditon = BaseForm.GetConditionByForm(objDbParams2);
                 dg_deliver.pageIndex = 1;
                 SearchData();

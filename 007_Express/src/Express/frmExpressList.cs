@@ -9,8 +9,9 @@ using System.Security.Permissions;
 using E.Common;
 using E.Model;
 using System.Web;
+using common = E.Model.common;
 
-namespace Express.Express
+namespace Express
 {
     [ComVisible(true)]
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
@@ -76,7 +77,7 @@ namespace Express.Express
                 CommonFun.webBrowser_clear(webb);
                 Application.DoEvents();
 
-                common.m_dbresult db = CommonFun.webBrowser_openUrl(webb, string.Format(CommonEnum.WebPostUrl.ToString(), HttpUtility.UrlEncode(CommonValue.Global.OperaUser), HttpUtility.UrlEncode(CommonValue.Global.passWord), HttpUtility.UrlEncode(CommonEnum.CheckPassPort), "Web/kdPrint/billPrint.aspx?op=client"));
+                m_dbResult db = CommonFun.webBrowser_openUrl(webb, string.Format(CommonEnum.WebPostUrl.ToString(), HttpUtility.UrlEncode(CommonValue.Global.OperaUser), HttpUtility.UrlEncode(CommonValue.Global.passWord), HttpUtility.UrlEncode(CommonEnum.CheckPassPort), "Web/kdPrint/billPrint.aspx?op=client"));
 
                 if (!db.IsSuccess)
                 {
