@@ -11,6 +11,7 @@ command -v Xvfb >/dev/null || need+=(xvfb)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
+bash stubs/LabelPrinter/setup.sh >/dev/null || exit 1
 dotnet build Backend.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
 mono stubs/SqlServerStandIn/bin/Release/net48/SqlServerStandIn.exe 14330 data 003_EDAL/sql/Express.sql &

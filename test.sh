@@ -10,6 +10,7 @@ command -v Xvfb >/dev/null || need+=(xvfb)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null || exit 1
 fi
+bash stubs/LabelPrinter/setup.sh >/dev/null || exit 1
 dotnet build Backend.slnx -c Release -nologo -v q || exit 1
 export MONO_IOMAP=all
 # The front end's tests open windows: without a display they get one of Xvfb's.
