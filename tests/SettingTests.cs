@@ -56,13 +56,12 @@ namespace Tests
         public void Bill_numbers_follow_the_setting_format_and_continue_the_highest_number()
         {
             bll_setting bll = new bll_setting();
-            bll.Add(new m_setting { uname = "包装箱号", ukey = m_billNoInfo.BillOfBoxNo, uvalue = "[yyyy][mm][sn4]", description = "" });
             DateTime day = new DateTime(2031, 3, 5);
-            Assert.Equal("2031030001", bll.GetBillNo(m_billNoInfo.BillOfBoxNo, day));
-            SqlHelper.ExecuteSql("ConnectionString", "insert into tb_sales_order_packing(boxNo) values('2031030007')");
-            SqlHelper.ExecuteSql("ConnectionString", "insert into tb_sales_order_packing(boxNo) values('20310300099')");
-            Assert.Equal("2031030008", bll.GetBillNo(m_billNoInfo.BillOfBoxNo, day));
-            Assert.Equal("2031030008", bll.GetBillNo(m_billNoInfo.BillOfBoxNo, "203103"));
+            Assert.Equal("B203103050001", bll.GetBillNo(m_billNoInfo.BillOfBoxNo, day));
+            SqlHelper.ExecuteSql("ConnectionString", "insert into tb_sales_order_packing(boxNo) values('B203103050007')");
+            SqlHelper.ExecuteSql("ConnectionString", "insert into tb_sales_order_packing(boxNo) values('B2031030500099')");
+            Assert.Equal("B203103050008", bll.GetBillNo(m_billNoInfo.BillOfBoxNo, day));
+            Assert.Equal("AB2403001", bll.GetBillNo(m_billNoInfo.BillOfOtherLotNo, "AB2403"));
         }
 
         [Fact]

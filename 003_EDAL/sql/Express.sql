@@ -146,6 +146,13 @@ go
 create table tb_setting (id int identity(1,1) primary key, uname nvarchar(50), ukey nvarchar(50), uvalue nvarchar(200),
   description nvarchar(200))
 go
+-- The bill-number formats (m_billNoInfo): the box numbers keep a 9-character prefix before their serial.
+insert into tb_setting (uname, ukey, uvalue, description) values ('销售订单包装箱号', 'BillOfBoxNo', 'B[yyyy][mm][dd][sn4]', '')
+go
+insert into tb_setting (uname, ukey, uvalue, description) values ('其他客户包装箱号', 'BillOfOtherBoxNo', 'C[yyyy][mm][dd][sn4]', '')
+go
+insert into tb_setting (uname, ukey, uvalue, description) values ('其他客户批次号', 'BillOfOtherLotNo', '[yy][mm][sn3]', '')
+go
 create table tb_shop_info (id int identity(1,1) primary key, shopType nvarchar(20), shopCode nvarchar(50), shopName nvarchar(100),
   province nvarchar(50), city nvarchar(50), district nvarchar(50), address nvarchar(200), shopUrl nvarchar(200), sender nvarchar(50),
   senderTel nvarchar(50), senderMobile nvarchar(50), senderAddress nvarchar(300), postCode nvarchar(20), status nvarchar(20),

@@ -256,9 +256,9 @@ namespace E.DAL
         {
             //检查部门信息表,与用户信息表是否存在外键关系
             IList<m_checkForFK> ilst_checkInfo = new List<m_checkForFK>();
-            // Users reference departments through tb_user.departmentId; a department still
+            // Users reference departments through tb_user.dictionaryId; a department still
             // referenced there must not be deleted.
-            ilst_checkInfo.Add(new m_checkForFK("用户信息表", "tb_user", "departmentId"));
+            ilst_checkInfo.Add(new m_checkForFK("用户信息表", "tb_user", "dictionaryId"));
 
 
             // The foreign key check runs first so the delete below is never sent while users still

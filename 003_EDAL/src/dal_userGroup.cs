@@ -204,10 +204,10 @@ namespace E.DAL
             // Unlike the carrier delete, there is no existence check first. An unknown id passes
             // the reference check and deletes nothing, with no error.
             IList<m_checkForFK> lst_fksBase = new List<m_checkForFK>();
-            lst_fksBase.Add(new m_checkForFK("用户表", "tb_user", "userGroupid"));
+            lst_fksBase.Add(new m_checkForFK("用户表", "tb_user", "dictionaryId"));
             // A group is kept while users belong to it or while it still has permission rows in
             // tb_user_group_fun. Those rows must be removed first, or the delete is refused.
-            lst_fksBase.Add(new m_checkForFK("用户功能表", "tb_user_group_fun", "userGroupid"));
+            lst_fksBase.Add(new m_checkForFK("用户功能表", "tb_user_group_fun", "dictionaryId"));
             CommonDALFun.CheckDeleteFK("用户组表", SqlHelper.CheckFK(StrDBConnStr, lst_fksBase, int_id));
             m_sqlInfo obj_sql = GetSqlOfDelete(int_id);
             SqlHelper.ExecuteSql(StrDBConnStr, obj_sql.sql, obj_sql.parm);
