@@ -173,9 +173,9 @@ namespace E.BLL
             }
             finally
             {
-                // The cast to IList<object> picks one AddOperationLog overload for a null
-                // argument; without it the call could be ambiguous and fail to compile.
-                CommonBLLFun.AddOperationLog((IList<object>)null);
+                // The cast to object picks the AddOperationLog overload that logs a null argument;
+                // without it the call could be ambiguous and fail to compile.
+                CommonBLLFun.AddOperationLog((object)null);
             }
         }
     }

@@ -102,7 +102,7 @@ namespace E.DAL
                 }
                 else if (objCondition.key.ToString() == "createDate" && objCondition.type.ToString() == "<=")
                 {
-                    ilst_parameters.Add(new m_keyValue("@endDate ", objCondition.value));
+                    ilst_parameters.Add(new m_keyValue("@endDate", objCondition.value));
                 }
                 else
                 {
