@@ -121,15 +121,18 @@ namespace Express
                 if (m.Groups[1].Value.Trim() != "") items.Add(m.Groups[1].Value.Trim());
 
             DataTable dt = new DataTable("Sheet");
-            foreach (string item in items)
+            object[] constants = new object[items.Count];
+            for (int c = 0; c < items.Count; c++)
             {
-                Match alias = Regex.Match(item, @"^(.*?)\s+as\s+(.+)$", RegexOptions.IgnoreCase);
+                Match alias = Regex.Match(items[c], @"^(.*?)\s+as\s+(.+)$", RegexOptions.IgnoreCase);
                 if (!alias.Success)
-                    dt.Columns.Add(item.Trim('[', ']'), typeof(string));
-                else if (alias.Groups[1].Value.StartsWith("'"))
-                    dt.Columns.Add(alias.Groups[2].Value.Trim('[', ']'), typeof(string));
-                else
-                    dt.Columns.Add(alias.Groups[2].Value.Trim('[', ']'), typeof(int));
+                {
+                    dt.Columns.Add(items[c].Trim('[', ']'), typeof(string));
+                    continue;
+                }
+                string constant = alias.Groups[1].Value.Trim();
+                constants[c] = constant.StartsWith("'") ? (object)constant.Substring(1, constant.Length - 2).Replace("''", "'") : int.Parse(constant);
+                dt.Columns.Add(alias.Groups[2].Value.Trim('[', ']'), constants[c].GetType());
             }
 
             using (FileStream stream = File.Open(str_fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -150,11 +153,9 @@ namespace Express
                         bool any = false;
                         for (int c = 0; c < items.Count; c++)
                         {
-                            Match alias = Regex.Match(items[c], @"^(.*?)\s+as\s+(.+)$", RegexOptions.IgnoreCase);
-                            if (alias.Success)
+                            if (constants[c] != null)
                             {
-                                string constant = alias.Groups[1].Value.Trim();
-                                dr[c] = constant.StartsWith("'") ? (object)constant.Substring(1, constant.Length - 2).Replace("''", "'") : int.Parse(constant);
+                                dr[c] = constants[c];
                                 continue;
                             }
                             int index;
