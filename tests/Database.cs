@@ -24,10 +24,7 @@ namespace Tests
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             standIn = Process.Start(new ProcessStartInfo("mono",
                 string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", Path.Combine(dir, "SqlServerStandIn.exe"), port, DataFolder, Path.Combine(dir, "Express.sql")))
             { UseShellExecute = false, RedirectStandardOutput = true });
@@ -42,6 +39,15 @@ namespace Tests
             CommonValue.Global.DBLink = "";
             CommonValue.Global.DBLinkName = "";
             CommonValue.Global.OperaUser = "tester";
+        }
+
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         static string Encrypt(string text)

@@ -23,10 +23,7 @@ namespace Tests
         public ExpressListTests()
         {
             Directory.CreateDirectory(Path.Combine(site, "Web", "kdPrint"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Database.FreePort();
             server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + site) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             savedConfig = File.ReadAllText(config);
             XmlDocument doc = new XmlDocument();

@@ -45,7 +45,7 @@ namespace SqlServerStandIn
                 return master;
             lock (this)
             {
-                string file = Master("select file from standin_database where name=@name", database, null) as string;
+                string file = Registered(database);
                 if (file != null)
                     return file;
                 file = Path.Combine(dataFolder, database + ".db");
@@ -100,7 +100,7 @@ namespace SqlServerStandIn
         {
             lock (this)
             {
-                if (Master("select file from standin_database where name=@name", database, null) == null)
+                if (Registered(database) == null)
                     throw new ApplicationException("The database '" + database + "' does not exist. Supply a valid database name.");
                 Master("delete from standin_database where name=@name", database, null);
             }
@@ -149,9 +149,15 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>The file a database name is known under; null when it is not known.</summary>
+        string Registered(string database)
+        {
+            return Master("select file from standin_database where name=@name", database, null) as string;
+        }
+
         string Known(string database)
         {
-            string file = Master("select file from standin_database where name=@name", database, null) as string;
+            string file = Registered(database);
             if (file == null)
                 throw new ApplicationException("Database '" + database + "' does not exist.");
             return file;
