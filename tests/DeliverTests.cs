@@ -31,6 +31,15 @@ namespace Tests
             return new bll_deliver_detail().GetCount(new List<m_condition> { new m_condition("importBatchNo", batchNo) });
         }
 
+        /// <summary>发货作业记录 (未完成) for the imported customers: each line's goods code, 实发数量 and 差异数.</summary>
+        static Tuple<string, string, decimal>[] ScanLines(frmSearchDeliverScan form)
+        {
+            Ui.Field<TextBox>(form, "txt_customerName").Text = "华南客户XSD-0";
+            Ui.Click(form, "btn_search_goods_Click", "btn_search_goods");
+            return form.dt_deliver.Rows.Cast<DataRow>().Select(r => Tuple.Create((string)r["goodsCode"], (string)r["totalQty"],
+                Convert.ToDecimal(r["totalScan1BalanceQty"]))).OrderBy(t => t.Item1).ToArray();
+        }
+
         [Fact]
         public void Import_then_search_by_keyword_then_delete_a_document()
         {
@@ -47,6 +56,8 @@ namespace Tests
                 DataRow second = form.dt_deliver.Select("goodsCode='P101'")[0];
                 Assert.Equal("XSD-01", second["docNo"]);
                 Assert.Equal("华南客户XSD-01", second["customerName"]);
+                frmSearchDeliverScan scans = Ui.Open<frmSearchDeliverScan>(main, "发货作业记录");
+                Assert.Equal(new[] { Tuple.Create("P100", "10", 10m), Tuple.Create("P101", "5", 5m), Tuple.Create("P200", "7", 7m) }, ScanLines(scans));
 
                 Ui.Field<TextBox>(form, "txt_keyWord").Text = "华南客户XSD-01";
                 Ui.Click(form, "btn_search_goods_Click", "btn_search_goods");
@@ -59,6 +70,7 @@ namespace Tests
                 Assert.Equal("删除成功!", Ui.Field<Label>(form, "lab_msg").Text);
                 Assert.Equal(1, Stored(batchNo));
                 Assert.Equal(0, new bll_deliver().GetCount(new List<m_condition> { new m_condition("docNo", "XSD-01") }));
+                Assert.Equal(new[] { Tuple.Create("P200", "7", 7m) }, ScanLines(scans));
             }
         }
 

@@ -389,7 +389,7 @@ namespace E.DAL
             foreach (DataRow dr in dt.Rows)
             {
                 // Only header rows create a tb_deliver record. Every row, header or not, still
-                // becomes a detail line in the second pass.
+                // becomes a detail line and a scan line in the second pass.
                 if (DBConvert.ToString(dr["groupHead"]) == "1")
                 {
                     m_deliver deliver = new m_deliver();
@@ -453,6 +453,22 @@ namespace E.DAL
 
 
                 m_sqlInfo sqlInfo = GetSqlDetailOfAdd(m);
+                ilst_value.Add(new m_keyValue(sqlInfo.sql, sqlInfo.parm));
+
+                m_deliver_scan scan = new m_deliver_scan();
+                scan.headId = m.headId;
+                scan.goodsCode = m.goodsCode;
+                scan.goodsName = m.goodsName;
+                scan.udesc = m.udesc;
+                scan.unit = m.unit;
+                scan.totalQty = m.qty;
+                scan.totalScan1Qty = "0";
+                scan.totalScan2Qty = "0";
+                scan.totalScan3Qty = "0";
+                scan.status = "";
+                scan.uremark = "";
+                scan.downloadNo = "";
+                sqlInfo = GetSqlDetailScanOfAdd(scan);
                 ilst_value.Add(new m_keyValue(sqlInfo.sql, sqlInfo.parm));
             }
             // The lines go into one transaction of their own, so a failure here leaves the headers
