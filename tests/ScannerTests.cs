@@ -42,15 +42,19 @@ namespace Tests
         [Fact]
         public void Inbound_shelving_results_are_pulled_and_cleared()
         {
-            CommonData.BatchAddImport(Source(13, Inbound("PO1", "123456789012345678", "10"), Inbound("PO2", "1234567890123", "4")));
-            object id = CommonData.ExecuteForObject(Scanner, "select id from tb_warehouse_import where orderNo='PO1'");
-            CommonData.ExecuteSql(Scanner, "insert into tb_warehouse_import_detail(headid, property, goodsCode) values(" + id + ", 'A', '123456789012345678')", CommandType.Text);
-            object detail = CommonData.ExecuteForObject(Scanner, "select max(id) from tb_warehouse_import_detail");
-            CommonData.ExecuteSql(Scanner, "insert into tb_upRack(headid, upQty, area, seat1) values(" + detail + ", 6, 'A区', '01')", CommandType.Text);
+            CommonData.BatchAddImport(Source(13, Inbound("PO1", "123456789012345678", "10"), Inbound("PO2", "1234567890123", "4"), Inbound("PO3", "123456789012345678", "8.5")));
+            foreach (string order in new[] { "PO1", "PO3" })
+            {
+                object id = CommonData.ExecuteForObject(Scanner, "select id from tb_warehouse_import where orderNo='" + order + "'");
+                CommonData.ExecuteSql(Scanner, "insert into tb_warehouse_import_detail(headid, property, goodsCode) values(" + id + ", 'A', '123456789012345678')", CommandType.Text);
+                object detail = CommonData.ExecuteForObject(Scanner, "select max(id) from tb_warehouse_import_detail");
+                CommonData.ExecuteSql(Scanner, "insert into tb_upRack(headid, upQty, area, seat1) values(" + detail + ", 6, 'A区', '01')", CommandType.Text);
+            }
 
             DataTable shelved = CommonData.GetDataTableImport();
-            DataRow row = Assert.Single(shelved.Rows.Cast<DataRow>());
-            Assert.Equal("PO1", row["orderNo"]);
+            Assert.Equal(new[] { "PO1", "PO3" }, shelved.Rows.Cast<DataRow>().Select(r => r["orderNo"]).OrderBy(o => o));
+            DataRow row = shelved.Select("orderNo='PO3'")[0];
+            Assert.Equal(8.5m, Convert.ToDecimal(row["qty"]));
             Assert.Equal(6m, Convert.ToDecimal(row["upQty"]));
             Assert.Equal("A区", row["area"]);
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using SqlServerStandIn;
@@ -123,6 +124,7 @@ namespace System.Data.SqlServerCe
         public bool Read() { return reader.Read(); }
         public object this[int i] { get { return reader.GetValue(i); } }
         public object this[string name] { get { return reader[name]; } }
+        internal bool Declared(int i) { return reader.GetDataTypeName(i) != ""; }
         public void Close() { reader.Close(); }
         public void Dispose() { reader.Dispose(); }
 
@@ -168,19 +170,38 @@ namespace System.Data.SqlServerCe
             using (SqlCeDataReader reader = SelectCommand.ExecuteReader())
             {
                 DataTable schema = reader.GetSchemaTable();
-                foreach (DataRow column in schema.Rows)
-                    if (!dataTable.Columns.Contains((string)column["ColumnName"]))
-                        dataTable.Columns.Add((string)column["ColumnName"], (Type)column["DataType"]);
+                List<object[]> rows = new List<object[]>();
                 while (reader.Read())
                 {
+                    object[] values = new object[schema.Rows.Count];
+                    for (int i = 0; i < values.Length; i++) values[i] = reader[i];
+                    rows.Add(values);
+                }
+                for (int i = 0; i < schema.Rows.Count; i++)
+                    if (!dataTable.Columns.Contains((string)schema.Rows[i]["ColumnName"]))
+                        dataTable.Columns.Add((string)schema.Rows[i]["ColumnName"], reader.Declared(i) ? (Type)schema.Rows[i]["DataType"]
+                            : ValueType(rows.Select(r => r[i]), (Type)schema.Rows[i]["DataType"]));
+                foreach (object[] values in rows)
+                {
                     DataRow row = dataTable.NewRow();
-                    for (int i = 0; i < schema.Rows.Count; i++)
-                        row[(string)schema.Rows[i]["ColumnName"]] = reader[i];
+                    for (int i = 0; i < values.Length; i++)
+                        row[(string)schema.Rows[i]["ColumnName"]] = values[i];
                     dataTable.Rows.Add(row);
                 }
             }
             dataTable.AcceptChanges();
             return dataTable.Rows.Count - before;
+        }
+
+        /// <summary>
+        /// The type of a column with no declared type (an expression), which SQLite guesses from the
+        /// first row: the one type of all its values, a double for integers mixed with reals, else text.
+        /// </summary>
+        static Type ValueType(IEnumerable<object> values, Type guessed)
+        {
+            Type[] types = values.Where(v => v != null && v != DBNull.Value).Select(v => v.GetType()).Distinct().ToArray();
+            if (types.Length < 2) return types.Length == 0 ? guessed : types[0];
+            return types.All(t => t == typeof(long) || t == typeof(double)) ? typeof(double) : typeof(string);
         }
 
         /// <summary>Inserts the table's added rows with InsertCommand, each parameter taking its SourceColumn.</summary>
