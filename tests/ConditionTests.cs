@@ -8,7 +8,7 @@ namespace Tests
     public class ConditionTests
     {
         [Fact]
-        public void GetCondition_builds_parameters_for_equality_and_like_and_inlines_in()
+        public void GetCondition_builds_parameters_for_equality_like_and_each_in_value()
         {
             IList<m_condition> conditions = new List<m_condition>();
             conditions.Add(new m_condition("uname", "box"));
@@ -17,11 +17,13 @@ namespace Tests
             IList<m_keyValue> parameters;
             string sql = CommonDALFun.GetCondition(conditions, out parameters);
 
-            Assert.Equal(2, parameters.Count);
+            Assert.Equal(4, parameters.Count);
             string p0 = parameters[0].Key.ToString(), p1 = parameters[1].Key.ToString();
             Assert.Equal("box", parameters[0].Value);
             Assert.Equal("%a'b%", parameters[1].Value);
-            Assert.Equal(" and (uname = " + p0 + ") and (remark like " + p1 + ")  and (id in (1,2))", sql);
+            Assert.Equal("1", parameters[2].Value);
+            Assert.Equal("2", parameters[3].Value);
+            Assert.Equal(" and (uname = " + p0 + ") and (remark like " + p1 + ")  and (id in (" + parameters[2].Key + "," + parameters[3].Key + "))", sql);
         }
 
         [Fact]

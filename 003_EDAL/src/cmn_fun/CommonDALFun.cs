@@ -63,7 +63,19 @@ namespace E.DAL.cmn_fun
                 }
                 else if (item.type == m_condition.EnumType.In)
                 {
-                    sb_condition.Append(string.Format("({0} {1} ({2}))", item.key, item.type, item.value));
+                    StringBuilder sb_in = new StringBuilder();
+                    foreach (string str_inValue in SplitInValues(item.value))
+                    {
+                        string str_inName = "@" + str_guidUnite + int_paramsIndex;
+                        if (sb_in.Length > 0)
+                        {
+                            sb_in.Append(",");
+                        }
+                        sb_in.Append(str_inName);
+                        ilist_parameters.Add(new m_keyValue(str_inName, str_inValue));
+                        int_paramsIndex++;
+                    }
+                    sb_condition.Append(string.Format("({0} {1} ({2}))", item.key, item.type, sb_in.ToString()));
                 }
                 else if (item.type == m_condition.EnumType.IsNull || item.type == m_condition.EnumType.IsNotNull)
                 {
@@ -121,7 +133,12 @@ namespace E.DAL.cmn_fun
 
                 if (item.type == m_condition.EnumType.In)
                 {
-                    sb_condition.Append(string.Format(" ({0} {1} ({2})) ", item.key, item.type, item.value));
+                    string[] arr_inValues = SplitInValues(item.value);
+                    for (int i = 0; i < arr_inValues.Length; i++)
+                    {
+                        arr_inValues[i] = "'" + arr_inValues[i].Replace("'", "''") + "'";
+                    }
+                    sb_condition.Append(string.Format(" ({0} {1} ({2})) ", item.key, item.type, string.Join(",", arr_inValues)));
                 }
                 else if (item.type == m_condition.EnumType.IsNull || item.type == m_condition.EnumType.IsNotNull)
                 {
@@ -142,6 +159,24 @@ namespace E.DAL.cmn_fun
             }
 
             return sb_condition.ToString();
+        }
+
+        /// <summary>
+        /// 将in条件的值按逗号拆分为单个值(去掉两侧的单引号)
+        /// </summary>
+        private static string[] SplitInValues(object value)
+        {
+            string[] parts = Convert.ToString(value).Split(',');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                string part = parts[i].Trim();
+                if (part.Length >= 2 && part.StartsWith("'") && part.EndsWith("'"))
+                {
+                    part = part.Substring(1, part.Length - 2).Replace("''", "'");
+                }
+                parts[i] = part;
+            }
+            return parts;
         }
 
         /// <summary>
@@ -232,7 +267,7 @@ namespace E.DAL.cmn_fun
             else str_tableName = orderbystr.Substring(int_fromLoc).Trim();
 
             //如果没有order by 则按照主键进行排序  
-            string newCondition = str_condition.Substring(5);
+            string newCondition = str_condition.Length > 5 ? str_condition.Substring(5) : "1=1 " + (int_whOrdLoc > 0 ? orderbystr.Substring(int_whOrdLoc) : "");
             if (newCondition.IndexOf("order") == -1)
             {
                 newCondition = newCondition + " order by " + identCol + " desc ";
