@@ -297,13 +297,26 @@ namespace E.DAL
             obj_model.snFrom = snTo + 1;
             obj_model.snTo = snTo + obj_model.snQty;
 
-            // The serial range is fixed before the header is built, so the stored snFrom and snTo
-            // match the detail rows generated below.
+            // The insert takes the serial range again from the last snTo in the same statement,
+            // under an update lock, so two batches for one key never share serials; the stored
+            // range is read back for the detail rows generated below.
             m_sqlInfo sqlInfo = GetSqlOfAdd(obj_model);
+            string sqlReserve = @"insert into tb_genrate_lable_head(
+                                  docNo,productCode,item,model,manufacturer,manufactureDate,origin,productTypeCode,supplierCode,yearCode,monthCode,snFrom,snTo,snQty,creator,createDate)
+                                  select @docNo,@productCode,@item,@model,@manufacturer,@manufactureDate,@origin,@productTypeCode,@supplierCode,@yearCode,@monthCode,
+                                         isnull(max(snTo),0)+1,isnull(max(snTo),0)+@snQty,@snQty,@creator,@createDate
+                                  FROM   tb_genrate_lable_head WITH (UPDLOCK, HOLDLOCK)
+                                  WHERE  productTypeCode = @productTypeCode 
+                                         and supplierCode = @supplierCode 
+                                         and yearCode = @yearCode 
+                                         and monthCode = @monthCode";
             // The header insert runs on its own, outside the detail transaction below, because its
             // identity value is needed as headId for every detail row.
-            object obj_result = SqlHelper.ExecuteForScalar(base.StrDBConnStr, sqlInfo.sql, sqlInfo.parm);
+            object obj_result = SqlHelper.ExecuteForScalar(base.StrDBConnStr, sqlReserve, sqlInfo.parm);
             int int_id = DBConvert.ToInt32(obj_result);
+            m_genrate_lable_head obj_saved = GetModel(int_id);
+            obj_model.snFrom = obj_saved.snFrom;
+            obj_model.snTo = obj_saved.snTo;
 
 
             IList<m_keyValue> ilst_model = new List<m_keyValue>();

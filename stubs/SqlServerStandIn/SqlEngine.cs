@@ -1,5 +1,5 @@
 // Part of the SQL Server stand-in: runs T-SQL on a SQLite file. Only what SQLite reads otherwise is
-// rewritten: top N, isnull, len, @@identity, the isnull(..,'')+ concatenation, identity columns,
+// rewritten: top N, isnull, len, @@identity, lock hints, the isnull(..,'')+ concatenation, identity columns,
 // and text columns compared without case; stored procedures from the schema script are kept and run.
 using System;
 using System.Collections.Generic;

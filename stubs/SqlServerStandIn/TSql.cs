@@ -71,6 +71,7 @@ namespace SqlServerStandIn
             } while (sql != before);
             sql = Regex.Replace(sql, @"\bisnull\s*\(", "ifnull(", I);
             sql = Regex.Replace(sql, @"\blen\s*\(", "length(", I);
+            sql = Regex.Replace(sql, @"\bwith\s*\(\s*(updlock|holdlock)(\s*,\s*(updlock|holdlock))*\s*\)", "", I);
             sql = Regex.Replace(sql, @"^\s*delete\s+(?!from\b)", "delete from ", I);
             Match top = Regex.Match(sql, @"^(\s*select\s+)top\s+(\d+)\s", I);
             if (top.Success)
