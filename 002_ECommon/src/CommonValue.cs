@@ -39,7 +39,7 @@ namespace E.Common
                 get { return _dbLink; }
             }
             /// <summary>
-            /// The settings name that DBLink was read from.
+            /// The settings name that LinksHelper.GetConnectionString last read its link from.
             /// </summary>
             public static string DBLinkName
             {

@@ -3,6 +3,7 @@ namespace E.DBUtility
 {
     public class LinksHelper
     {
+        private static string str_namedLink = "";
         public static string ConnectionString
         {
             get
@@ -22,11 +23,11 @@ namespace E.DBUtility
             if (CommonValue.Global.DBLinkName == "" || CommonValue.Global.DBLinkName != str_configName)
             {
                 CommonValue.Global.DBLinkName = str_configName;
-                // This overwrites the same DBLink that ConnectionString returns, so the property
-                // yields whichever link was loaded last.
-                CommonValue.Global.DBLink = DESEncrypt.Decrypt(XMLFun.GetXmlValue(str_configName, "value"));
+                // The named link is kept apart from DBLink, so ConnectionString keeps
+                // returning the default link.
+                str_namedLink = DESEncrypt.Decrypt(XMLFun.GetXmlValue(str_configName, "value"));
             }
-            return CommonValue.Global.DBLink;
+            return str_namedLink;
         }
     }
 }
