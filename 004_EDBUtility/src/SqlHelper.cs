@@ -223,7 +223,7 @@ namespace E.DBUtility
         public static int GetCount(string str_conn, string str_tableName, string str_where, IList<m_keyValue> ilst_params)
         {
             string str_sql = string.Format("select count(*) from {0} where 1=1 {1}", str_tableName, str_where);
-            object obj = ExecuteForObject(str_conn, str_sql, ilst_params);
+            object obj = ilst_params == null ? ExecuteForObject(str_conn, str_sql) : ExecuteForObject(str_conn, str_sql, ilst_params);
             if (object.Equals(obj, null))
             {
                 return 0;
@@ -311,7 +311,7 @@ namespace E.DBUtility
                 foreach (DataRow dataRow in schemaTable.Rows)
                 {
                     DataColumn dataColumn = new DataColumn();
-                    dataColumn.DataType = (Type)dataRow[12];
+                    dataColumn.DataType = (Type)dataRow["DataType"];
                     dataColumn.ColumnName = dataRow[0].ToString();
                     objDataTable.Columns.Add(dataColumn);
                 }
@@ -812,7 +812,7 @@ namespace E.DBUtility
                                 {
                                     cmd.Parameters.RemoveAt(str_foreighKey);
                                 }
-                                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter(str_foreighKey, obj_resulte.MainList[0]));
+                                cmd.Parameters.Add(CreatePram(str_foreighKey, obj_resulte.MainList[0]));
                                 cmd.ExecuteNonQuery();
                                 cmd.CommandText = "SELECT @@IDENTITY";
                                 obj_resulte.MainList.Add(cmd.ExecuteScalar());
