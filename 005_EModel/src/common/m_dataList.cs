@@ -255,11 +255,10 @@ namespace E.Model.common
             DataGridViewComboBoxColumn dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
 
             dataGridViewComboBoxColumn.HeaderText = str_HeaderText;
-            // Binds the column to the property named by Value, and Value is also the
-            // DisplayMember. Key is the ValueMember, so the bound row property must hold display
-            // values that match Value. Both ToString calls throw if objKeyValueBind or its members
-            // are null.
-            dataGridViewComboBoxColumn.DataPropertyName = objKeyValueBind.Value.ToString();
+            // Binds the column to the property named by Key, which is also the ValueMember, while
+            // Value is the DisplayMember. The bound row property must hold key values that match
+            // Key. Both ToString calls throw if objKeyValueBind or its members are null.
+            dataGridViewComboBoxColumn.DataPropertyName = objKeyValueBind.Key.ToString();
             dataGridViewComboBoxColumn.Name = colName;
             dataGridViewComboBoxColumn.Visible = is_visible;
             dataGridViewComboBoxColumn.Width = int_width;
