@@ -181,10 +181,10 @@ namespace Express.Common
         {
             DataGridViewComboBoxColumn col_label = new DataGridViewComboBoxColumn();
             col_label.HeaderText = str_HeaderText;
-            // The cell binds to the field named by objKeyValueBind.value, and that same name is
-            // used as DisplayMember, while ValueMember uses key. objKeyValueBind and both of its
+            // The cell binds to the field named by objKeyValueBind.key, and that same name is
+            // used as ValueMember, while DisplayMember uses value. objKeyValueBind and both of its
             // members must be non-null, since ToString is called on them.
-            col_label.DataPropertyName = objKeyValueBind.value.ToString();
+            col_label.DataPropertyName = objKeyValueBind.key.ToString();
             col_label.Name = colName;
             col_label.Visible = is_visible;
             col_label.Width = int_width;
