@@ -279,30 +279,32 @@ namespace Express
                     DataSet ds = CommonFunction.ImportFromExcel(s, fdlg.FileName, "A");
                     if (ds == null || ds.Tables[0].Rows.Count == 0) { throw new ApplicationException("没有导入记录"); }
 
-                    // From here on dt_box is the table that searches, paging and printing all read
-                    // from.
-                    dt_box = ds.Tables[0];
+                    // Once the rules below pass, this becomes dt_box, the table that searches,
+                    // paging and printing all read from.
+                    DataTable dt_import = ds.Tables[0];
 
                     #region===业务规则过滤===
 
                     // Blank cells are tested both as null and as an empty string. One such row
                     // rejects the whole file.
-                    if (dt_box.Select("[包装箱号] is null").Length > 0 || dt_box.Select("[包装箱号]=''").Length > 0)
+                    if (dt_import.Select("[包装箱号] is null").Length > 0 || dt_import.Select("[包装箱号]=''").Length > 0)
                     {
                         throw new Exception("导入失败: [包装箱号]为空!");
                     }
 
-                    if (dt_box.Select("[包装箱类型] is null").Length > 0 || dt_box.Select("[包装箱类型]=''").Length > 0)
+                    if (dt_import.Select("[包装箱类型] is null").Length > 0 || dt_import.Select("[包装箱类型]=''").Length > 0)
                     {
                         throw new Exception("导入失败: [包装箱类型]为空!");
                     }
 
-                    if (dt_box.Select("[包装箱描述] is null").Length > 0 || dt_box.Select("[包装箱描述]=''").Length > 0)
+                    if (dt_import.Select("[包装箱描述] is null").Length > 0 || dt_import.Select("[包装箱描述]=''").Length > 0)
                     {
                         throw new Exception("导入失败: [包装箱描述]为空!");
                     }
 
                     #endregion
+
+                    dt_box = dt_import;
 
                     // rowNo is the hidden sort column and the key used to mark printed rows. It
                     // must exist before the search below sorts on it.
