@@ -417,6 +417,8 @@ namespace Express
                 openDialog.RestoreDirectory = true;
                 if (openDialog.ShowDialog() == DialogResult.OK)
                 {
+                    if (openDialog.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
+                        CommonFunction.Common_ExcelVer = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties=\"Excel 12.0 Xml\"";
                     btn_Import.Enabled = false;
                     CommonFunction.addMsg(time_CurrentTime, lab_msg, 1, "正在导入中,请稍后...");
                     // The timer is stopped so that a tick cannot replace the progress message with
