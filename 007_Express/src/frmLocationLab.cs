@@ -333,20 +333,21 @@ namespace Express
                         throw new ApplicationException("没有导入记录");
                     }
 
-                    dt_location = ds.Tables[0];
+                    DataTable dt_import = ds.Tables[0];
                     // Select with "is null" does not match empty strings, so null and '' are
                     // checked separately.
-                    if (dt_location.Select("[存储区域] is null").Length > 0 || dt_location.Select("[存储区域]=''").Length > 0)
+                    if (dt_import.Select("[存储区域] is null").Length > 0 || dt_import.Select("[存储区域]=''").Length > 0)
                     {
                         throw new System.Exception("导入失败: [存储区域]为空!");
                     }
-                    if (dt_location.Select("[库位编码] is null").Length > 0 || dt_location.Select("[库位编码]=''").Length > 0)
+                    if (dt_import.Select("[库位编码] is null").Length > 0 || dt_import.Select("[库位编码]=''").Length > 0)
                     {
                         throw new System.Exception("导入失败: [库位编码]为空!");
                     }
 
                     // rowNo must be set before searching, because sorting and print selection both
                     // rely on it.
+                    dt_location = dt_import;
                     CommonFunction.setRowNo(ref dt_location, 1, "rowNo");
 
                     // Setting Checked fires CheckedChanged only if the value changes. The status
