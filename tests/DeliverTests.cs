@@ -77,14 +77,17 @@ namespace Tests
         [Fact]
         public void A_line_without_product_code_is_refused_and_nothing_is_stored()
         {
+            string before = Sheets.Xlsx(Header, Line("XSD-18", "P800", 1));
             string file = Sheets.Xlsx(Header, Line("XSD-09", "P900", 1), Line(null, "", 2));
             using (frmMain main = new frmMain())
             {
                 main.Show();
                 frmImportDeliver form = Ui.Open<frmImportDeliver>(main, "订单发货导入");
+                Ui.Run(() => Ui.Click(form, "btn_Import_Click", "btn_Import"), Ui.OpenFile(before));
                 Ui.Run(() => Ui.Click(form, "btn_Import_Click", "btn_Import"), Ui.OpenFile(file));
                 Assert.Equal("导入失败: [产品代码]为空!", Ui.Field<Label>(form, "lab_msg").Text);
                 Assert.Equal(0, new bll_deliver().GetCount(new List<m_condition> { new m_condition("docNo", "XSD-09") }));
+                Assert.Equal(new object[] { "P800" }, form.dt_deliver.Rows.Cast<DataRow>().Select(r => r["goodsCode"]));
             }
         }
 

@@ -110,5 +110,29 @@ namespace Tests
                 Assert.Equal(0, Ui.Field<DataGridView>(form, "dg_list").Rows.Count);
             }
         }
+
+        [Theory]
+        [InlineData("包装箱标签")]
+        [InlineData("库位标签")]
+        [InlineData("物资标签")]
+        public void A_refused_import_keeps_the_rows_of_the_import_before(string title)
+        {
+            object[] kind = Kind(title);
+            Func<string, object[]> row = (Func<string, object[]>)kind[1];
+            string good = Sheets.Xlsx((object[])kind[0], row("K-300"));
+            string bad = Sheets.Xlsx((object[])kind[0], row("K-301"), row(null));
+            using (frmMain main = new frmMain())
+            {
+                main.Show();
+                Form form = Open(main, title);
+                Ui.Run(() => Ui.Click(form, "btn_Import_Click", "btn_Import"), Ok, Ui.OpenFile(good));
+                Ui.Run(() => Ui.Click(form, "btn_Import_Click", "btn_Import"), Ok, Ui.OpenFile(bad));
+                Assert.Contains("导入失败", Ui.Field<Label>(form, "lab_msg").Text);
+                Assert.Equal(1, Rows(form).Rows.Count);
+                Assert.Single(Rows(form).Select("rowNo = 1"));
+                Ui.Click(form, "btn_search_goods_Click", "btn_search_goods");
+                Assert.Equal("共查询到: 1 条记录.", Ui.Field<Label>(form, "lab_msg").Text);
+            }
+        }
     }
 }

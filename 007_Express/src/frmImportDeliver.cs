@@ -441,35 +441,35 @@ namespace Express
                     if (ds == null || ds.Tables[0].Rows.Count == 0)
                         throw new ApplicationException("没有导入记录");
 
-                    dt_deliver = ds.Tables[0];
+                    DataTable dt_import = ds.Tables[0];
                     #region 判断文件的正确性
                     // A file whose first row has no document number is rejected before anything is
                     // stored.
-                    if (DBConvert.ToString(dt_deliver.Rows[0]["单据编号"]) == "")
+                    if (DBConvert.ToString(dt_import.Rows[0]["单据编号"]) == "")
                         throw new Exception("导入失败: 首行[单据编号]为空!");
 
                     //丢弃掉合计行
-                    DataRow[] objrows = dt_deliver.Select("[审核标志]='合计:' and isnull([产品代码],'')=''");
+                    DataRow[] objrows = dt_import.Select("[审核标志]='合计:' and isnull([产品代码],'')=''");
                     if (objrows.Length > 0)
-                        dt_deliver.Rows.Remove(objrows[0]);
+                        dt_import.Rows.Remove(objrows[0]);
 
                     //判断某些非空行是否完整，如产品代码为空或实发数量为空时报错
-                    if (dt_deliver.Select("[产品代码] is null").Length > 0 || dt_deliver.Select("[产品代码]=''").Length > 0)
+                    if (dt_import.Select("[产品代码] is null").Length > 0 || dt_import.Select("[产品代码]=''").Length > 0)
                         throw new Exception("导入失败: [产品代码]为空!");
                     // A missing quantity is rejected, and so is one that converts to 0. Text that
                     // cannot be converted makes Select throw, which also ends in the catch.
-                    if (dt_deliver.Select("[实发数量] is null").Length > 0 || dt_deliver.Select("Convert([实发数量],'System.Int32')=0").Length > 0)
+                    if (dt_import.Select("[实发数量] is null").Length > 0 || dt_import.Select("Convert([实发数量],'System.Int32')=0").Length > 0)
                         throw new Exception("导入失败: [实发数量]为空或格式错误!");
                     #endregion
                     //将表头为空的行的列值设为空
-                    CommonFunction.setRowsContent(ref dt_deliver, "单据编号", "importDate;importGuid;importBatchNo;审核标志;日期;单据编号;购货单位代码;购货单位;摘要;审核日期;制单人(*):");
+                    CommonFunction.setRowsContent(ref dt_import, "单据编号", "importDate;importGuid;importBatchNo;审核标志;日期;单据编号;购货单位代码;购货单位;摘要;审核日期;制单人(*):");
                     // The spreadsheet headers are renamed to field names through ilstColumnsName.
                     // That list is filled in the Load handler, so this step relies on the form
                     // having loaded.
-                    CommonFunction.reSetColumnsName(ref dt_deliver, ilstColumnsName);
+                    CommonFunction.reSetColumnsName(ref dt_import, ilstColumnsName);
                     // From here on the rows are stored. Any exception still thrown in this block
                     // reaches the catch, which deletes them again by batch number.
-                    objBll_deliver.AddTran(dt_deliver);
+                    objBll_deliver.AddTran(dt_import);
                     txt_importBatchNo.Text = strImportBatchNo;
                     // Passing btn_Import as sender makes the search add the batch-number
                     // condition, so the grid shows only the rows just imported.

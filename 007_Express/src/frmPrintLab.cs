@@ -339,21 +339,22 @@ namespace Express
 					{
 						throw new ApplicationException("没有导入记录");
 					}
-					dt_goods = dataSet.Tables[0];
+					DataTable dt_import = dataSet.Tables[0];
 					// Both null and empty codes are rejected, since rows are looked up and
 					// labelled by code.
-					if (dt_goods.Select("[物资编码] is null").Length > 0 || dt_goods.Select("[物资编码]=''").Length > 0)
+					if (dt_import.Select("[物资编码] is null").Length > 0 || dt_import.Select("[物资编码]=''").Length > 0)
 					{
 						throw new Exception("导入失败: [物资编码]为空!");
 					}
 					// Copies must be present and non-zero. A non-numeric value makes the Convert
 					// expression throw, and the catch reports it.
-					if (dt_goods.Select("[打印份数] is null").Length > 0 || dt_goods.Select("Convert([打印份数],'System.Int32')=0").Length > 0)
+					if (dt_import.Select("[打印份数] is null").Length > 0 || dt_import.Select("Convert([打印份数],'System.Int32')=0").Length > 0)
 					{
 						throw new Exception("导入失败: [打印份数]为空或格式错误!");
 					}
 					// rowNo numbered from 1 is the key used for print selection and the default
 					// sort.
+					dt_goods = dt_import;
 					CommonFunction.setRowNo(ref dt_goods, 1, "rowNo");
 					// The status text is also set directly, because CheckedChanged does not fire
 					// if 未打印 was already checked.
