@@ -141,11 +141,11 @@ namespace Express
 				{
 					dg_goods.pageIndex = 1;
 				}
-				m_dbResult list = objDatatable.GetListForPage(dt_goods, dg_goods.ilstMoreConditon, dg_goods.pageIndex, dg_goods.pageSize, dg_goods.orderColumn, dg_goods.isDesc);
-				if (list.IsSuccess)
+				m_dbResult page = objDatatable.GetListForPage(dt_goods, dg_goods.ilstMoreConditon, dg_goods.pageIndex, dg_goods.pageSize, dg_goods.orderColumn, dg_goods.isDesc);
+				if (page.IsSuccess)
 				{
-					dg_goods.recordCount = DBConvert.ToInt32(list.RowCount);
-					dg_list.DataSource = list.ResultValue;
+					dg_goods.recordCount = DBConvert.ToInt32(page.RowCount);
+					dg_list.DataSource = page.ResultValue;
 				}
 				else
 				{
@@ -394,38 +394,38 @@ namespace Express
 		{
 			try
 			{
-				IList<string> list = new List<string>();
-				string text = "打印";
+				IList<string> ilstStatus = new List<string>();
+				string str_printType = "打印";
 				if (int_Type == 1)
 				{
-					list.Add("未打印");
-					text = "初次打印";
+					ilstStatus.Add("未打印");
+					str_printType = "初次打印";
 				}
 				if (int_Type == 2)
 				{
-					list.Add("已打印");
-					text = "再次补打";
+					ilstStatus.Add("已打印");
+					str_printType = "再次补打";
 				}
-				IList<string> list2 = new List<string>();
-				StringBuilder stringBuilder = new StringBuilder();
+				IList<string> ilstrowNo = new List<string>();
+				StringBuilder strRowNo = new StringBuilder();
 				// The list starts with "0" so the IN list is never empty. rowNo is numbered from
 				// 1, so 0 matches no row. Selecting rows 3 and 7 gives "0,3,7".
-				stringBuilder.Append("0");
-				bool flag = false;
+				strRowNo.Append("0");
+				bool anySelected = false;
 				foreach (DataGridViewRow selectedRow in dg_list.SelectedRows)
 				{
-					flag = true;
-					if (list.Contains(DBConvert.ToString(selectedRow.Cells["状态"].Value).Trim()))
+					anySelected = true;
+					if (ilstStatus.Contains(DBConvert.ToString(selectedRow.Cells["状态"].Value).Trim()))
 					{
-						list2.Add(DBConvert.ToString(selectedRow.Cells["rowNo"].Value));
-						stringBuilder.Append("," + DBConvert.ToString(selectedRow.Cells["rowNo"].Value));
+						ilstrowNo.Add(DBConvert.ToString(selectedRow.Cells["rowNo"].Value));
+						strRowNo.Append("," + DBConvert.ToString(selectedRow.Cells["rowNo"].Value));
 					}
 				}
-				// flag separates "nothing selected" from "rows selected but none in the right
-				// status", which get different messages.
-				if (list2.Count < 1)
+				// anySelected separates "nothing selected" from "rows selected but none in the
+				// right status", which get different messages.
+				if (ilstrowNo.Count < 1)
 				{
-					if (flag)
+					if (anySelected)
 					{
 						if (int_Type == 1)
 						{
@@ -444,20 +444,20 @@ namespace Express
 				}
 				// The prompt shows both counts because selected rows in the wrong status are
 				// skipped without error.
-				if (MessageBox.Show("已选中[" + dg_list.SelectedRows.Count + "]条记录, 符合[" + text + "]条件的有[" + list2.Count + "]条, 确认要打印吗?", "请确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+				if (MessageBox.Show("已选中[" + dg_list.SelectedRows.Count + "]条记录, 符合[" + str_printType + "]条件的有[" + ilstrowNo.Count + "]条, 确认要打印吗?", "请确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
 					return;
 				}
 				IList<m_condition> conditionList = new List<m_condition>
 				{
-					new m_condition("rowNo", stringBuilder.ToString(), "in")
+					new m_condition("rowNo", strRowNo.ToString(), "in")
 				};
 				// Reads the chosen rows back from dt_goods in rowNo order, so labels come out in
 				// import order and carry every mapped column, not just what the current page
 				// shows.
-				m_dbResult list3 = objDatatable.GetList(dt_goods, conditionList, dg_goods.orderColumn + ((!dg_goods.isDesc) ? " Asc" : " Desc"));
-				DataTable dt_goods2 = (DataTable)list3.ResultValue;
-				if (list3.IsSuccess && dt_goods2.Rows.Count > 0)
+				m_dbResult selected = objDatatable.GetList(dt_goods, conditionList, dg_goods.orderColumn + ((!dg_goods.isDesc) ? " Asc" : " Desc"));
+				DataTable dt_selected = (DataTable)selected.ResultValue;
+				if (selected.IsSuccess && dt_selected.Rows.Count > 0)
 				{
 					frmSelectPrinter frmSelectPrinter = new frmSelectPrinter();
 					DialogResult dialogResult = frmSelectPrinter.ShowDialog();
@@ -476,29 +476,27 @@ namespace Express
 							new mm_keyValue("物资描述", "%goodsDesc%"),
 							new mm_keyValue("打印份数", "%copie%")
 						};
-						m_dbResult mm_dbresult2 = new m_dbResult();
 						// The label template name is "goodsLab" for both routes.
-						mm_dbresult2 = ((int_PrintType != 1) ? PrintLable.SendFileToPrintLab((DataTable)list3.ResultValue, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab") : PrintLable.SendStringToPrintLab((DataTable)list3.ResultValue, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab"));
+						m_dbResult printResult = ((int_PrintType != 1) ? PrintLable.SendFileToPrintLab(dt_selected, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab") : PrintLable.SendStringToPrintLab(dt_selected, keyValueMapping, frmSelectPrinter.str_SelectPrinterName, "goodsLab"));
 						// Returning here leaves every row's status unchanged, so a failed print
 						// can be retried.
-						if (!mm_dbresult2.IsSuccess)
+						if (!printResult.IsSuccess)
 						{
-							MessageBox.Show(DBConvert.ToString(mm_dbresult2.ResultValue), Text);
+							MessageBox.Show(DBConvert.ToString(printResult.ResultValue), Text);
 							return;
 						}
 						// Rows are marked printed only after the printer call succeeds, and with
 						// the same rowNo list that was printed. The grid is then refreshed so they
 						// drop out of the 未打印 filter.
-						DataRow[] array = dt_goods.Select("rowNo in (" + stringBuilder.ToString() + ")");
-						DataRow[] array2 = array;
-						foreach (DataRow dataRow in array2)
+						DataRow[] drArray = dt_goods.Select("rowNo in (" + strRowNo.ToString() + ")");
+						foreach (DataRow dataRow in drArray)
 						{
 							dataRow["状态"] = "已打印";
 						}
 						// A null sender keeps the search handler from posting its own "found"
 						// message, so the print summary below is the one shown.
 						btn_search_goods_Click(null, null);
-						CommonFunction.addMsg(time_CurrentTime, lab_msg, 0, "共有[" + dt_goods2.Rows.Count + "]条记录打印完成.");
+						CommonFunction.addMsg(time_CurrentTime, lab_msg, 0, "共有[" + dt_selected.Rows.Count + "]条记录打印完成.");
 					}
 				}
 				else

@@ -33,10 +33,10 @@ namespace Express.Common
         public m_dbResult GetList(DataTable dt, IList<m_condition> ilst_condition, string str_orderBy)
         {
             DataRow[] rows = dt.Select(GetFilter(ilst_condition), str_orderBy);
-            DataTable list = dt.Clone();
+            DataTable table = dt.Clone();
             foreach (DataRow dr in rows)
-                list.ImportRow(dr);
-            m_dbResult result = new m_dbResult(true, list);
+                table.ImportRow(dr);
+            m_dbResult result = new m_dbResult(true, table);
             result.RowCount = rows.Length;
             return result;
         }
