@@ -234,8 +234,8 @@ namespace E.DAL
         {
 
             m_sqlInfo obj_sqlInfo = GetSqlOfAdd(obj_model);
-            // The insert text returns no identity value, so the scalar result is converted as is
-            // rather than being read from the new row.
+            // The insert text selects nothing back; ExecuteForScalar reads @@IDENTITY after it,
+            // so the result is the new row's id.
             object obj_ID = SqlHelper.ExecuteForScalar(StrDBConnStr, obj_sqlInfo.sql, obj_sqlInfo.parm);
             return Common.DBConvert.ToInt32(obj_ID);
 

@@ -100,7 +100,7 @@ namespace E.DAL
         /// </summary>
 		internal static m_sqlInfo GetSqlOfAdd(m_para obj_model)
 		{
-			// No identity select follows, so the scalar Add reads back is not the new id.
+			// No identity select follows; ExecuteForScalar reads @@IDENTITY after the insert.
 			string strSql=@"insert into tb_para(
                             utype,utitle,uvalue,isDisplay)
                             values (
@@ -221,12 +221,11 @@ namespace E.DAL
             ilst_condition.Add(new m_condition("uvalue", obj_model.uvalue));
             if (GetCount(ilst_condition) > 0)
             {
-                // 0 signals a duplicate; callers must tell it apart from an insert that returns no
-                // id.
+                // 0 signals a duplicate; an insert returns the new id.
                 return 0;
             }
             m_sqlInfo sqlInfo = GetSqlOfAdd(obj_model);
-            // The insert text has no select, so this result does not carry the new row id.
+            // ExecuteForScalar reads @@IDENTITY after the insert, so this is the new row id.
             object obj = SqlHelper.ExecuteForScalar(this.StrDBConnStr, sqlInfo.sql, sqlInfo.parm);
             return DBConvert.ToInt32(obj);
         }
