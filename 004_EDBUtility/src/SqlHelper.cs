@@ -265,17 +265,8 @@ namespace E.DBUtility
             //ID列表逐项作为参数
             IList<m_keyValue> ilst_params = new List<m_keyValue> { };
             StringBuilder idBuilder = new StringBuilder();
-            foreach (string str_id in obj_fkId.ToString().Split(','))
+            foreach (string str_value in SplitInValues(obj_fkId))
             {
-                string str_value = str_id.Trim();
-                if (str_value.Length == 0)
-                {
-                    continue;
-                }
-                if (str_value.Length > 1 && str_value.StartsWith("'") && str_value.EndsWith("'"))
-                {
-                    str_value = str_value.Substring(1, str_value.Length - 2).Replace("''", "'");
-                }
                 string str_name = "@id" + ilst_params.Count;
                 if (idBuilder.Length > 0)
                 {
@@ -295,6 +286,28 @@ namespace E.DBUtility
                 sqlBuilder.Append(string.Format("select '{0}' as tableName,count(*) as fkCount from {1} where {2} "+str_expression+" ({3})", ilst_fk[i].tbChinaName, ilst_fk[i].tbName, ilst_fk[i].fkColName, idBuilder.ToString()));
             }
             return ExecuteForDataSet(str_conn, sqlBuilder.ToString(), (IList<m_keyValue>)ilst_params);
+        }
+
+        /// <summary>
+        /// in条件的值按逗号拆分为单个值: 空项略过, 两侧的单引号去掉
+        /// </summary>
+        public static IList<string> SplitInValues(object obj_values)
+        {
+            IList<string> ilst_values = new List<string>();
+            foreach (string str_item in System.Convert.ToString(obj_values).Split(','))
+            {
+                string str_value = str_item.Trim();
+                if (str_value.Length == 0)
+                {
+                    continue;
+                }
+                if (str_value.Length > 1 && str_value.StartsWith("'") && str_value.EndsWith("'"))
+                {
+                    str_value = str_value.Substring(1, str_value.Length - 2).Replace("''", "'");
+                }
+                ilst_values.Add(str_value);
+            }
+            return ilst_values;
         }
 
         #region 转换

@@ -64,7 +64,7 @@ namespace E.DAL.cmn_fun
                 else if (item.type == m_condition.EnumType.In)
                 {
                     StringBuilder sb_in = new StringBuilder();
-                    foreach (string str_inValue in SplitInValues(item.value))
+                    foreach (string str_inValue in SqlHelper.SplitInValues(item.value))
                     {
                         string str_inName = "@" + str_guidUnite + int_paramsIndex;
                         if (sb_in.Length > 0)
@@ -133,12 +133,12 @@ namespace E.DAL.cmn_fun
 
                 if (item.type == m_condition.EnumType.In)
                 {
-                    string[] arr_inValues = SplitInValues(item.value);
-                    for (int i = 0; i < arr_inValues.Length; i++)
+                    IList<string> ilst_inValues = SqlHelper.SplitInValues(item.value);
+                    for (int i = 0; i < ilst_inValues.Count; i++)
                     {
-                        arr_inValues[i] = "'" + arr_inValues[i].Replace("'", "''") + "'";
+                        ilst_inValues[i] = "'" + ilst_inValues[i].Replace("'", "''") + "'";
                     }
-                    sb_condition.Append(string.Format(" ({0} {1} ({2})) ", item.key, item.type, string.Join(",", arr_inValues)));
+                    sb_condition.Append(string.Format(" ({0} {1} ({2})) ", item.key, item.type, string.Join(",", ilst_inValues)));
                 }
                 else if (item.type == m_condition.EnumType.IsNull || item.type == m_condition.EnumType.IsNotNull)
                 {
@@ -159,24 +159,6 @@ namespace E.DAL.cmn_fun
             }
 
             return sb_condition.ToString();
-        }
-
-        /// <summary>
-        /// 将in条件的值按逗号拆分为单个值(去掉两侧的单引号)
-        /// </summary>
-        private static string[] SplitInValues(object value)
-        {
-            string[] parts = Convert.ToString(value).Split(',');
-            for (int i = 0; i < parts.Length; i++)
-            {
-                string part = parts[i].Trim();
-                if (part.Length >= 2 && part.StartsWith("'") && part.EndsWith("'"))
-                {
-                    part = part.Substring(1, part.Length - 2).Replace("''", "'");
-                }
-                parts[i] = part;
-            }
-            return parts;
         }
 
         /// <summary>
