@@ -53,6 +53,7 @@ namespace Tests
                 Assert.Equal("导入成功,共导入: 3 条记录.", Ui.Field<Label>(form, "lab_msg").Text);
                 string batchNo = Ui.Field<TextBox>(form, "txt_importBatchNo").Text;
                 Assert.Equal(3, Stored(batchNo));
+                Assert.Single(new bll_deliver_detail().GetDataTable(new List<m_condition> { new m_condition("importBatchNo", batchNo) }, " and goodsCode='P101'").Rows);
                 DataRow second = form.dt_deliver.Select("goodsCode='P101'")[0];
                 Assert.Equal("XSD-01", second["docNo"]);
                 Assert.Equal("华南客户XSD-01", second["customerName"]);

@@ -151,6 +151,7 @@ namespace Tests
             m_deliver_scan scan = new bll_deliver_scan().GetModel("G9", second.id);
             Assert.Equal("API-2", scan.docNo);
             Assert.Equal(3m, scan.totalScan1BalanceQty);
+            Assert.Single(new bll_deliver_scan().GetList(Make.Where("headId", second.id), " and goodsCode='G9'"));
             Assert.Null(new bll_deliver_scan().GetModel("G9", second.id + 1000));
         }
 

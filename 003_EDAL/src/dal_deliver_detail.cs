@@ -183,11 +183,11 @@ namespace E.DAL
             // are zero or many conditions.
             strSql.Append("                           From v_deliver_detail where 1=1 ");
             strSql.Append(GetCondition(ilst_condition, out ilst_parm));
+			// The extra text is appended after the conditions and before the order by clause, so it
+			// must be something that is valid there, such as " and ...".
+			strSql.Append(str_extraCondition);
             // Lines are sorted by newest import batch first, then by id within a batch.
             strSql.Append(" order by importBatchNo desc,id asc");
-			// The extra text is appended after the order by clause, so it must be something that
-			// is valid there.
-			strSql.Append(str_extraCondition);
             return new m_sqlInfo(strSql.ToString(), ilst_parm);
         }
 

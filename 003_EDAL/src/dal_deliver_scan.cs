@@ -141,9 +141,9 @@ namespace E.DAL
                            From v_deliver_scan where 1=1 ");
             strSql.Append(GetCondition(ilst_condition, out lstParm));
             // The order by is fixed inside the search SQL, so any extra condition is appended
-            // after it and can only add text that is valid after an order by clause.
-            strSql.Append(" order by importBatchNo desc,headId asc");
+            // before it and can only add text that is valid in the where clause.
             strSql.Append(str_extraCondition);
+            strSql.Append(" order by importBatchNo desc,headId asc");
             return new m_sqlInfo(strSql.ToString(), lstParm);
         }
 
