@@ -1031,6 +1031,7 @@ namespace E.DBUtility
                     //参数
                     IDataParameter rowsAffected = CreatePram(str_returnName, string.Empty);
                     rowsAffected.Direction = ParameterDirection.InputOutput;
+                    ((IDbDataParameter)rowsAffected).Size = 4000;
                     cmd.Parameters.Add(rowsAffected);
 
                     cmd.ExecuteNonQuery();
@@ -1097,6 +1098,7 @@ namespace E.DBUtility
                     //参数
                     IDataParameter rowsAffected = CreatePram(str_returnName, string.Empty);
                     rowsAffected.Direction = ParameterDirection.InputOutput;
+                    ((IDbDataParameter)rowsAffected).Size = 4000;
                     cmd.Parameters.Add(rowsAffected);
 
                     cmd.ExecuteNonQuery();
