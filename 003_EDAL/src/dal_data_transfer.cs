@@ -226,8 +226,8 @@ namespace E.DAL
         public int Add(m_data_transfer obj_model)
         {
             m_sqlInfo m_sqlInfo = GetSqlOfAdd(obj_model);
-            // Returns whatever scalar the insert yields, converted by DBConvert.ToInt32. The
-            // insert statement itself selects no new id.
+            // ExecuteForScalar runs the insert, then SELECT @@IDENTITY on the same connection, so
+            // the new id is returned, converted by DBConvert.ToInt32.
             object obj = SqlHelper.ExecuteForScalar(StrDBConnStr, m_sqlInfo.sql, m_sqlInfo.parm);
             return DBConvert.ToInt32(obj);
         }
